@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Avatar : MonoBehaviour
+{
+
+		// Use this for initialization
+		void Start ()
+		{
+				loadAvatar ();
+		}
+
+		/// <summary>
+		/// Always loads Avatar/0, because the id is fixed at 0. A missing resource is skipped.
+		/// </summary>
+		public void loadAvatar ()
+		{
+				int avatarBoomId = 0;
+				
+				Object avatarBoom = Resources.Load (string.Format ("Avatar/{0}", avatarBoomId));
+				
+				if (avatarBoom != null) {
+						GameObject bar = Instantiate (avatarBoom)as GameObject;
+						bar.transform.parent = this.transform;
+						bar.transform.localScale = Vector3.one;
+						bar.transform.localEulerAngles = Vector3.zero;
+						bar.transform.localPosition = Vector3.zero;
+						// Naming the instance by its id makes it findable by that name.
+						bar.name = avatarBoomId.ToString ();	
+				}
+		}
+}

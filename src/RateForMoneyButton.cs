@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class RateForMoneyButton : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	public void Click()
+	{
+		TW.I.AddWarningYN("", "Please rate our game for supporting us!" , new TWBoard.yes(onclickyes), null);
+	}
+
+	private void onclickyes()
+	{
+		SuperInt numerBtc = new SuperInt(80, "dkfxct56f");
+
+		int valueAdd = numerBtc.Get() / 2;
+
+		numerBtc.SetAndSave(valueAdd);
+
+		PlayerInfo2.COIN.PlusAndSave(valueAdd);
+		TI.ClickRate();
+
+		MoneyUI moneyInformation = FindObjectOfType<MoneyUI>();
+		if(moneyInformation != null)
+		{
+			moneyInformation.OnUpdateInfo();
+		}
+	}
+}

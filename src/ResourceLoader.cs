@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class ResourceLoader
+{
+	protected Dictionary<string, Sprite> mapSprite;
+	protected string path;
+
+	public ResourceLoader()
+	{
+		path = "";
+		mapSprite = new Dictionary<string, Sprite>();
+	}
+
+	public ResourceLoader(string value)
+	{
+		path = value;
+		mapSprite = new Dictionary<string, Sprite>();
+	}
+
+	public void setPath(string value)
+	{
+		path = value;
+	}
+
+	public Sprite getSprite(string type)
+	{
+		Sprite sprite;
+		if (!mapSprite.TryGetValue(type, out sprite)) {
+			Sprite _sprite = Resources.Load<Sprite> (path + type);
+			sprite = _sprite;
+			mapSprite.Add (type, _sprite);
+		}
+
+		return sprite;
+	}
+
+	public Sprite getSprite(int type)
+	{
+		return getSprite(type.ToString());
+	}
+
+	public Sprite getSpriteDisable(int type)
+	{
+		return getSprite(type.ToString());
+	}
+
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// One in-game pickup. prefap here is an int index, not a name.
+/// </summary>
+public class st_gameitem
+{
+	public int id;
+	public string name;
+	public int prefap;
+	public string a;
+	public st_gameitem ()
+	{
+	}
+}

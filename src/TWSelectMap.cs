@@ -1,0 +1,95 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TWSelectMap : TWBoard
+{
+	public static TWSelectMap I;
+
+	public TWSelectMapButton[] BUTTONS;
+
+	public Text TEXT_CHAPTER;
+	int i_start;
+
+	// Use this for initialization
+	void Awake ()
+	{
+		I = this;
+	}
+
+	void Start ()
+	{
+		InitTWBoard ();
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	public void OnLickNext ()
+	{
+
+	}
+
+	public void OnLickPrevous ()
+	{
+	}
+
+	public void OnClickNEWUI ()
+	{
+		Vector3 pos = TO.Pixel2OCanvas (NewUIPage.mouse_old);
+		pos = NewUIPage1.mouse_old;
+		float min_dis = 99999999f;
+		int id = 0; 
+
+		// Five buttons per page here, so only indices 5 to 9 are hit-tested.
+		for (int i = 5; i < 10; i++) {
+			RectTransform myrect = BUTTONS [i].GetComponent<RectTransform> ();
+			if (Vector3.Distance (myrect.position, pos) < min_dis) {
+				min_dis = Vector3.Distance (myrect.position, pos);
+				id = i;
+			}
+		}
+
+		OnCLickMission (i_start + id - 5);
+	}
+
+
+	public void updatethepage (int page)
+	{
+		TEXT_CHAPTER.text = "Chapter " + (page);
+
+		i_start = page * 5;
+		// The 15 buttons cover three pages of 5. For example, page 2 with MISSION 12 gives hi = 12
+		// - 10 + 5 = 7.
+		int hi = UserInfo.MISSION.Get () - i_start + 5;
+
+		if (hi >= 0 && hi < 15) {
+			BUTTONS [hi].setarrowhere ();
+		}
+
+		for (int i = 0; i < 15; i++) {
+			if (i == hi)
+				continue;
+			else {
+				if (i < hi) {
+					BUTTONS [i].setunlucked ();
+				} else {
+					BUTTONS [i].setlucked ();
+				}
+			}
+
+		}
+	}
+
+	public void OnCLickMission (int id)
+	{
+		// This only refuses locked missions, and an unlocked pick does nothing here.
+		if (id > UserInfo.MISSION.Get ()) {
+			TW.I.AddWarning ("a", "You cannot play the locked mission!");
+
+		}
+	}
+
+}
