@@ -20,7 +20,7 @@ public class Inventory
     public static SuperInt SELECTED_EFFECT_ID = new SuperInt(-1, "dfdcvttgfg");
 
     //////////////////////// ITEM //////////////////////
-    private static SuperArray2DInt_List ITEMS = new SuperArray2DInt_List(false, 2, -1, "fdsfdffer");
+    private static SuperArray2DInt_List ITEMS = new SuperArray2DInt_List(0, 2, -1, "fdsfdffer");
 
     /// <summary>
     /// Returns the position of id in the owned list, or -1 when it is not owned.

@@ -614,7 +614,7 @@ public class Map : MonoBehaviour
                         // marks the cell as a spot to bomb.
                         if (TControl.MY_PLAYER.POS.R == r && TControl.MY_PLAYER.POS.C == c)
                         {
-                            if (TControl.MY_PLAYER.STAGE == EntityStage.WALKING)
+                            if (TControl.MY_PLAYER.STAGE == EntityStage.MOVING)
                             {
                                 MAP2[i][j].SHOULD_DATBOM = true;
                             }

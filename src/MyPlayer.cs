@@ -64,7 +64,7 @@ public class MyPlayer : Entity
             return;
         }
 
-        if (STAGE != EntityStage.NORMAL)
+        if (STAGE != EntityStage.MOVING)
         {
             return;
         }
