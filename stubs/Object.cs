@@ -65,6 +65,15 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.keep = true;
         }
 
+        /// <summary>Active scene objects of the type, in creation order.</summary>
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            List<Object> found = new List<Object>();
+            foreach (Component c in Engine.LiveComponents())
+                if (type.IsInstanceOfType(c) && c.gameObject.activeInHierarchy) found.Add(c);
+            return found.ToArray();
+        }
+
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (Component c in Engine.LiveComponents())
@@ -140,6 +149,13 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : class
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in components) if (c is T t && !c.destroyed) found.Add(t);
+            return found.ToArray();
+        }
+
         public T GetComponentInChildren<T>() where T : class
         {
             foreach (T t in GetComponentsInChildren<T>()) return t;
@@ -179,6 +195,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+        public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
