@@ -20,6 +20,9 @@ public static class Scenes
             Engine.RegisterPrefab(t.Name, () => Builder.Make(t, null).gameObject);
         }
         Engine.RegisterPrefab("Common/SoundManager", () => Builder.Make<SoundManager>().gameObject);
+        MissionScene.Register();
+        MenuBoards.Register();
+        OtherScenes.Register();
     }
 
     /// <summary>The camera and the board root every scene has.</summary>

@@ -16,6 +16,7 @@ public static class Show
         if (menu != null)
             Engine.Print("sound icon: " + menu.IMAGE_SOUND.sprite.name + ", menu music " + (menu.AUDIOSOURCE.gameObject.activeInHierarchy ? "on" : "off")
                 + ", sound manager " + (SoundManager.mutedSound ? "muted" : "playing"));
+        MissionScene.Show();
         foreach (Object o in Object.FindObjectsOfType(typeof(TWBoard)))
             Board((TWBoard)o);
     }
