@@ -39,6 +39,7 @@ public static class Scenes
         menu.AUDIO_SPRITES[1].name = "sound off";
         Builder.Make<MainUI>();
         Builder.Make<MoneyUI>();
+        Builder.Make<RateForMoneyButton>();
         Common();
     }
 

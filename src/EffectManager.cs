@@ -42,6 +42,7 @@ public class EffectManager : MonoBehaviour {
 
         if (timeout > 0)
         {
+            StartCoroutine(autodelete(g, timeout));
         }
 
     }

@@ -563,6 +563,8 @@ public class Entity : MonoBehaviour {
 			Debug.Log("NUM KIM LEFT: "+INFO.NUM_KIM_GAME);
 			
 			Revise();
+
+			GameUI.I.UpdateKim();
 			
 		}else if(is_mine){
 			

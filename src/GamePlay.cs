@@ -174,7 +174,7 @@ public class GamePlay : MonoBehaviour
         yield return new WaitForSeconds(2.5f);
         IS_END_GAME = true;
         Debug.Log("LOST");
-        SoundManager.playBGWin();
+        SoundManager.playBGLost();
         // The lose panel reuses the TWWin component, with false selecting the losing view.
         TW.AddTWByName_s("TWLose").GetComponent<TWWin>().Init(false);
     }

@@ -48,6 +48,7 @@ public class Monster : Entity {
 		}
 
 		chua_tim = false;
+		turns = 0;
 
 
 		// The cell check may change TARGET and DIRECTION before this frame's move.
@@ -294,8 +295,15 @@ public class Monster : Entity {
 
 
 	
+	// Path turns this frame: with both ways blocked the monster waits instead of flipping between
+	// its two waypoints forever.
+	int turns;
+
 	public override void OnMoveToTarget (Vec2 cell_pos, Vec2 targetnull = null)
 	{
+		if(++turns > 3){
+			return;
+		}
 					
 		if(targetnull == null){
 

@@ -104,8 +104,10 @@ public class PlayerManger : MonoBehaviour
         Vec2 player_r_c = info.POS;
         player_obj.transform.localPosition = Map.POS_CENTER[player_r_c.R][player_r_c.C];
         // A rival hero reuses the player prefab: MyPlayer is swapped for Boss, and the player2
-        // layer and tag make MyPlayer treat it as an opponent.
+        // layer and tag make MyPlayer treat it as an opponent. The copy's Awake took MyPlayer.I, so
+        // it goes back to the player.
         Destroy(player_obj.GetComponent<MyPlayer>());
+        MyPlayer.I = TControl.MY_PLAYER;
         player_obj.AddComponent<Boss>();
         Boss boss4 = player_obj.GetComponent<Boss>();
         boss4.POS = info.POS;

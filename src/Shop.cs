@@ -267,6 +267,7 @@ public class Shop : TWBoard
     }
     public void OnClickInventory()
     {
+        TW.AddTWByName_s("TWInventory");
     }
     /// <summary>
     /// Hàm lấy ID nhân vật

@@ -14,7 +14,7 @@ public class WinPanel : MonoBehaviour
 	public GameObject parentCharacter;
 
 	// Use this for initialization
-	void Start ()
+	void Awake ()
 	{
 		// All stars start in the b state; Init then switches the first numStar of them to the a
 		// state.

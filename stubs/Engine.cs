@@ -129,6 +129,8 @@ namespace UnityEngine
                 string s = sceneToLoad;
                 sceneToLoad = null;
                 LoadSceneNow(s);
+                RunStarts(); // as the next frame would first, so the new scene is started between frames
+
             }
         }
 

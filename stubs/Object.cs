@@ -30,7 +30,7 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) { return !Dead(o); }
 
-        public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
+        public override bool Equals(object other) { return other == null ? destroyed : ReferenceEquals(this, other); }
 
         public override int GetHashCode() { return base.GetHashCode(); }
 
