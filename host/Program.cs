@@ -37,6 +37,8 @@ public static class Program
         if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
         Screen.width = 1280;
         Screen.height = 720;
+        GameObject.DeclaredTags.Clear();
+        GameObject.DeclaredTags.AddRange(new[] { "Untagged", "MainCamera", "player", "player2", "enemy", "tile", "water", "cell" });
         LayerMask.Layers.Clear();
         LayerMask.Layers.AddRange(new[] { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "player", "player2", "enemy" });
         Engine.Placeholder = Builder.Blank;

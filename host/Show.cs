@@ -35,6 +35,12 @@ public static class Show
         return null;
     }
 
+    static bool OnBoard(Transform t)
+    {
+        for (; t != null; t = t.parent) if (t.GetComponent<TWBoard>() != null) return true;
+        return false;
+    }
+
     static void Board(MonoBehaviour board, string kind)
     {
         Dictionary<MonoBehaviour, StringBuilder> lines = new Dictionary<MonoBehaviour, StringBuilder>();
@@ -43,6 +49,7 @@ public static class Show
         lines[board] = new StringBuilder(head);
         foreach (Transform t in board.GetComponentsInChildren<Transform>())
         {
+            if (kind == "panel " && OnBoard(t)) continue;
             MonoBehaviour owner = Owner(t);
             if (!lines.ContainsKey(owner))
             {

@@ -86,8 +86,16 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool template, keep, active = true;
-        public string tag = "Untagged";
+        /// <summary>Host: the tags the project declares; as in Unity, no other can be set.</summary>
+        public static readonly List<string> DeclaredTags = new List<string> { "Untagged", "MainCamera" };
+        string tagName = "Untagged";
         public int layer;
+
+        public string tag
+        {
+            get { return tagName; }
+            set { if (DeclaredTags.Contains(value)) tagName = value; else Debug.LogError("Tag: " + value + " is not defined."); }
+        }
 
         public GameObject() : this("New Game Object") { }
 

@@ -91,6 +91,10 @@ public class MissionTests
         Assert.Contains("TWLose: 3 of 3 stars", shown);
         Assert.InRange(PlayerInfo2.COIN.Get(), 67, 82);
         Assert.Equal(0, PlayerInfo2.MISSION.Get());
+        Assert.Contains("Leaderboard: no platform is signed in here", Harness.Run("click TWWin.OnClickRank"));
+        shown = Harness.Run("click TWWin.OnClickFreeCoin", "click TWWin.OnClickShop", "show");
+        Assert.Contains("board TWFreeGem", shown);
+        Assert.Contains("board Shop", shown);
         Assert.Contains("mission 1-1, clock 03:00", Harness.Run("click TWWin.OnClickReplay", "wait 0.1", "show"));
         NoErrors();
     }
