@@ -25,15 +25,11 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1, 1);
         internal override Vector2 Extent { get { return size; } }
     }
 
-    public class Collision2D
-    {
-        public Collider2D collider;
-        public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
-    }
+    public class Collision2D { }
 
     public class AudioClip : Object { }
 
@@ -41,7 +37,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool mute, loop;
-        public float volume = 1;
         bool playing;
         /// <summary>Names of the clips this source has played, oldest first.</summary>
         public readonly List<string> Played = new List<string>();

@@ -14,8 +14,6 @@ namespace UnityEngine
         internal bool destroyed;
         string objName = "";
 
-        public int GetInstanceID() { return id; }
-
         public virtual string name { get { return objName; } set { objName = value; } }
 
         static bool Dead(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
@@ -263,10 +261,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
-
         public void Invoke(string methodName, float time) { Engine.ScheduleInvoke(this, methodName, Time.time + time); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -8,7 +8,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Space, Escape, Return, Backspace }
+    public enum KeyCode { None, Space, Escape }
 
     public static class Time
     {
@@ -19,7 +19,7 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static bool held, pressed, released;
+        static bool held, pressed;
         public static Vector3 mousePosition { get; private set; }
 
         /// <summary>Host: a key goes down for the next frame.</summary>
@@ -30,18 +30,16 @@ namespace UnityEngine
         {
             mousePosition = position;
             if (hold && !held) pressed = true;
-            if (!hold && held) released = true;
             held = hold;
         }
 
-        internal static void EndFrame() { down.Clear(); pressed = released = false; }
+        internal static void EndFrame() { down.Clear(); pressed = false; }
 
         internal static void Clear() { EndFrame(); held = false; mousePosition = Vector3.zero; }
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && pressed; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && released; }
     }
 
     public static class Screen
@@ -65,7 +63,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Engine.Print("Warning: " + message); }
         public static void LogError(object message) { Engine.Print("Error: " + message); }
         public static void LogException(Exception e) { Engine.Print("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim()); }
     }

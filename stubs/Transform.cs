@@ -24,10 +24,6 @@ namespace UnityEngine
 
         public Transform root { get { return parentT == null ? this : parentT.root; } }
 
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
-
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
@@ -66,25 +62,15 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation) { position = position + translation; }
 
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 d = p - position, s = lossyScale;
             return new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
         }
-
-        public Transform Find(string n)
-        {
-            foreach (Transform c in children) if (c.name == n) return c;
-            return null;
-        }
     }
 
     public class RectTransform : Transform
     {
-        public Vector2 sizeDelta;
-
         public Vector2 anchoredPosition
         {
             get { return new Vector2(localPosition.x, localPosition.y); }
