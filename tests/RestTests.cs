@@ -142,7 +142,7 @@ public class RestTests
     {
         Harness.Start();
         Harness.Run("add Avatar", "add MeController", "click MeController.show", "wait 0.5");
-        Assert.NotNull(Object.FindObjectOfType<Avatar>().transform.Find("0"));
+        Assert.Equal(Object.FindObjectOfType<Avatar>().transform, GameObject.Find("0").transform.parent);
         MeController me = Object.FindObjectOfType<MeController>();
         Assert.Equal(1f, me.panel.transform.localScale.x, 3);
         Assert.Contains("Error: SendMessage OnClose has no receiver!", Harness.Run("click MeController.hide", "wait 0.5"));
@@ -166,9 +166,9 @@ public class RestTests
 
         Harness.Run("add EffectManager");
         EffectManager.I.AddEffect("beffectSet", new Vector3(1, 2, 0), 0.5f);
-        Assert.Equal(new Vector3(1, 2, 0), EffectManager.I.transform.Find("beffectSet(Clone)").localPosition);
+        Assert.Equal(new Vector3(1, 2, 0), GameObject.Find("beffectSet(Clone)").transform.localPosition);
         Harness.Run("wait 0.6");
-        Assert.Null(EffectManager.I.transform.Find("beffectSet(Clone)"));
+        Assert.Null(GameObject.Find("beffectSet(Clone)"));
         NoExceptions();
     }
 
