@@ -45,14 +45,14 @@ namespace UnityEngine
 
         void Record(AudioClip c)
         {
-            string n = c == null ? "(no clip)" : c.name;
-            Played.Add(n);
-            Engine.Print("Sound: " + n + (mute ? " (muted)" : ""));
+            if (c == null) return; // nothing to play
+            Played.Add(c.name);
+            Engine.Print("Sound: " + c.name + (mute ? " (muted)" : ""));
         }
 
         public void Play()
         {
-            playing = true;
+            playing = clip != null;
             Record(clip);
         }
 
