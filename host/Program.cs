@@ -143,6 +143,7 @@ public static class Program
     {
         Type type = game.GetType(typeName);
         if (type == null || !typeof(Component).IsAssignableFrom(type)) { Say("no script named " + typeName); return; }
+        if (type.GetConstructor(Type.EmptyTypes) == null) { Say(typeName + " cannot be placed: it is only made with arguments"); return; }
         Scenes.Add(type);
         Engine.Step(FrameTime);
     }
