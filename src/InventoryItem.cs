@@ -104,34 +104,27 @@ public class InventoryItem : MonoBehaviour
 
     public void OnConfirmYes()
     {
-        // Every confirmation, whether equipping or selling, first has to pass
-        // PlayerInfo2.TryToBuyCoin with the full price. Nothing happens when that fails.
-        if (PlayerInfo2.TryToBuyCoin(ST_SHOP.price))
+        switch ((ItemType)ST_SHOP.type)
         {
-            switch ((ItemType)ST_SHOP.type)
-            {
-                case ItemType.CHARACTER:
-                    // It saves the owned-list position. If the item is not owned, that position is
-                    // -1.
-                    Inventory.SELECTED_HERO_ID.SetAndSave(Inventory.IsHaveCharacter(ST_SHOP.id2));
-                    TWInventory.I.EquipCharacter(ST_SHOP.id2);
-                    break;
-                case ItemType.BOOM:
-                    Inventory.SELECTED_BOOM_ID.SetAndSave(Inventory.IsHaveBoom(ST_SHOP.id2));
-                    TWInventory.I.EquipBoom(ST_SHOP.id2);
-                    break;
-                case ItemType.EFFECT:
-                    Inventory.SELECTED_EFFECT_ID.SetAndSave(Inventory.IsHaveEffect(ST_SHOP.id2));
-                    TWInventory.I.EquipEffect(ST_SHOP.id2);
-                    break;
-                case ItemType.ITEM:
-                    PlayerInfo2.AddCoin(ST_SHOP.price / 2);
-                    TW.I.AddWarning(string.Empty, "Sell successfully!", null);
-                    break;
-                default:
-                    Debug.Log("SAI DU LIEU ST_SHOP");
-                    break;
-            }
+            case ItemType.CHARACTER:
+                Inventory.SELECTED_HERO_ID.SetAndSave(ST_SHOP.id2);
+                TWInventory.I.EquipCharacter(ST_SHOP.id2);
+                break;
+            case ItemType.BOOM:
+                Inventory.SELECTED_BOOM_ID.SetAndSave(ST_SHOP.id2);
+                TWInventory.I.EquipBoom(ST_SHOP.id2);
+                break;
+            case ItemType.EFFECT:
+                Inventory.SELECTED_EFFECT_ID.SetAndSave(ST_SHOP.id2);
+                TWInventory.I.EquipEffect(ST_SHOP.id2);
+                break;
+            case ItemType.ITEM:
+                PlayerInfo2.AddCoin(ST_SHOP.price / 2);
+                TW.I.AddWarning(string.Empty, "Sell successfully!", null);
+                break;
+            default:
+                Debug.Log("SAI DU LIEU ST_SHOP");
+                break;
         }
     }
 

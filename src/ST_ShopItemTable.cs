@@ -74,7 +74,7 @@ public class st_shopitemTable
 		value.prefab = "Character4";
 		value.price = 4000;
 		value.type = 0;
-		value.id2 = 3;
+		value.id2 = 4;
 		VALUE.Add (3, value);
 		
 		value = new st_shopitem (); // Dva
@@ -83,7 +83,7 @@ public class st_shopitemTable
 		value.prefab = "Character5";
 		value.price = 5000;
 		value.type = 0;
-		value.id2 = 4;
+		value.id2 = 3;
 		VALUE.Add (4, value);
 
 		// Bomb entries map to st_boomTable, where id2 0 to 6 are the boom ids whose shop_id points

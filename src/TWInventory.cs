@@ -95,7 +95,7 @@ public class TWInventory : TWBoard
     }
     /// <summary>
     /// Builds one row per owned hero by cloning hero_demo, one row per frame. item.ID is the row's
-    /// position in Inventory.CHARACTERS, and the equip mark compares that position with
+    /// position in Inventory.CHARACTERS, and the equip mark compares the owned hero id with
     /// SELECTED_HERO_ID.
     /// </summary>
     IEnumerator CreateHero()
@@ -114,7 +114,7 @@ public class TWInventory : TWBoard
             item.ID = i;
             numhero++;
             _ListHero.Add(item);
-            item.SetEquip(i == Inventory.SELECTED_HERO_ID.Get());
+            item.SetEquip(Inventory.CHARACTERS.Get(i) == Inventory.SELECTED_HERO_ID.Get());
             yield return null;
         }
         // The template is hidden only after the loop, because clones copy its active state and
@@ -122,7 +122,7 @@ public class TWInventory : TWBoard
         hero_demo.gameObject.SetActive(false);
     }
     /// <summary>
-    /// Same pattern as CreateHero, over Inventory.BOOMS, with the equip mark compared against
+    /// Same pattern as CreateHero, over Inventory.BOOMS, with the owned boom id compared against
     /// SELECTED_BOOM_ID.
     /// </summary>
     IEnumerator CreateBoom()
@@ -139,7 +139,7 @@ public class TWInventory : TWBoard
             item.ID = i;
             numBoom++;
             _ListBoom.Add(item);
-            item.SetEquip(i == Inventory.SELECTED_BOOM_ID.Get());
+            item.SetEquip(Inventory.BOOMS.Get(i) == Inventory.SELECTED_BOOM_ID.Get());
             yield return null;
         }
         boom_demo.gameObject.SetActive(false);
@@ -162,7 +162,7 @@ public class TWInventory : TWBoard
                 item.Init(ST_EFFECT.shop_item);
                 item.ID = i;
                 _ListItem.Add(item);
-                item.SetEquip(i == Inventory.SELECTED_EFFECT_ID.Get());
+                item.SetEquip(Inventory.EFFECTS.Get(i) == Inventory.SELECTED_EFFECT_ID.Get());
             }
             // The yield sits outside the if, so skipped effects also take a frame each.
             yield return null;
@@ -228,9 +228,9 @@ public class TWInventory : TWBoard
     /// <param name="item"></param>
     private void ItemSelected(InventoryItem item)
     {
-        // The shop entry found through item.ID picks which list reacts: type 0 is heroes, 1 is
-        // bombs, any other value is effects.
-        st_shopitem ST_SHOP = st_shopitemTable.getst_shopitemByID(item.ID);
+        // The row's own shop entry picks which list reacts: type 0 is heroes, 1 is bombs, any
+        // other value is effects.
+        st_shopitem ST_SHOP = item.ST_SHOP;
         switch (ST_SHOP.type)
         {
             case 0:
@@ -240,7 +240,7 @@ public class TWInventory : TWBoard
                     i.OnSelected(i.ID == item.ID);
                 }
                 isHero.SetActive(true);
-                st_hero ST_HERO = st_heroTable.getst_heroByID(item.ID);
+                st_hero ST_HERO = st_heroTable.getst_heroByID(ST_SHOP.id2);
                 // Each stat meter has seven pips, so Speed, Boomb and Strength need at least 7
                 // entries. Speed lights one pip per 30 units, e.g. speed_init 95 gives 95 / 30 = 3
                 // pips. Values of 7 or more fill the meter.

@@ -105,22 +105,28 @@ public class MenuTests
         Assert.Contains("Not enough coin!", shown);
         Assert.Contains("TEXT_PRICE: 2000 | TEXT_BUTTON_YES: Buy", shown);
         Assert.Equal(999, PlayerInfo2.COIN.Get());
+        Harness.Run("click TWWarning.ClickX", "click TWHeroInfo.ClickX");
+        Assert.Contains("TEXT_PRICE: 1000 | TEXT_BUTTON_YES: Buy | Speed 3/7 | Boomb 1/7 | Strength 2/7", Harness.Run("click ShopItem:3.OnClick", "show", "click TWHeroInfo.ClickX"));
+        Assert.Contains("TEXT_PRICE: 3000 | TEXT_BUTTON_YES: Buy | Speed 3/7 | Boomb 2/7 | Strength 1/7", Harness.Run("click ShopItem:4.OnClick", "show"));
     }
 
     [Fact]
-    public void J9_InventoryListsWhatIsOwnedAndEquipsForItsPrice()
+    public void J9_InventoryShowsTheClickedHeroAndEquipsItFreeForTheShopAndTheNextMission()
     {
         Harness.Start();
+        Inventory.CHARACTERS.AddItem(2);
         Inventory.BOOMS.AddItem(1);
         PlayerInfo2.AddCoin(2000);
-        string shown = Harness.Run("click MainMenu.OnClickShop", "wait 0.3", "click Shop.OnClickInventory", "wait 0.3", "show");
-        Assert.Contains("board TWInventory", shown);
-        Assert.Contains("InventoryItem | NAME: Bazzy [IMAGE_QUIPED]", shown);
+        string shown = Harness.Run("click MainMenu.OnClickShop", "wait 0.3", "click Shop.OnClickInventory", "wait 0.3",
+            "click InventoryItem:1.OnClick", "click TWWarningYN.ClickYES", "show");
+        Assert.Contains("board TWInventory | Gold: 3000 | Speed 4/7 | Boomb 1/7 | Strength 2/7", shown);
+        Assert.Contains("InventoryItem | NAME: Bazzy | AnimSelected: UnSelected\n  InventoryItem | NAME: Mercy | AnimSelected: Selected [IMAGE_QUIPED]", shown);
         Assert.DoesNotContain("InventoryItem | NAME: Dazo", shown);
         shown = Harness.Run("click TWInventory.OnClickBtnBoom", "wait 0.3", "click InventoryItem:1.OnClick", "click TWWarningYN.ClickYES", "show");
-        Assert.Contains("InventoryItem | NAME: Water\n  InventoryItem | NAME: InkB [IMAGE_QUIPED]", shown);
-        Assert.Equal(1, Inventory.SELECTED_BOOM_ID.Get());
-        Assert.Equal(0, PlayerInfo2.COIN.Get());
+        Assert.Contains("InventoryItem | NAME: Water | AnimSelected: UnSelected\n  InventoryItem | NAME: InkB | AnimSelected: Selected [IMAGE_QUIPED]", shown);
+        Assert.Equal(2000, PlayerInfo2.COIN.Get());
+        Assert.Contains("ShopItem | NAME: Mercy [IMAGE_QUIPED]", Harness.Run("click TWInventory.ClickX", "click Shop.ClickX", "click MainMenu.OnClickShop", "wait 0.6", "show"));
+        Assert.Contains("speed 130", Harness.Run("click Shop.ClickX", "click MainUI.OnClickTraning", "click SelectLevelStageItem:0.OnClick", "click SelectLevelMap.OnPLAY", "wait 1", "show"));
     }
 
     [Fact]
