@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The start: does the engine's part. Builds the scenes and prefabs, runs the stand-in engine's
-/// frames at a fixed frame time, and reads typed commands (see ../shared/DESIGN.md) until the input
+/// frames at a fixed frame time, and reads typed commands (listed in README.md) until the input
 /// ends. Options: --prefs FILE (where PlayerPrefs are kept), --seed N (Random.InitState).
 /// </summary>
 public static class Program

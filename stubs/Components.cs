@@ -1,6 +1,7 @@
 // Stand-ins for Unity's built-in components and assets: 2D box colliders, audio (records what it
-// plays), sprites, animator (keeps its last state and trigger), camera, GUIStyle. Nothing is drawn
-// or heard. Part of the plain stand-in engine in stubs/. Not Unity.
+// plays), sprites, animator (keeps its last trigger), camera, GUIStyle, and the UI parts Graphic,
+// Text, Image, InputField, ScrollRect and GridLayoutGroup. Nothing is drawn or heard. Part of the
+// plain stand-in engine in stubs/. Not Unity.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -68,16 +69,15 @@ namespace UnityEngine
     public class SpriteRenderer : Behaviour
     {
         public Sprite sprite;
-        public Color color = Color.white;
         public int sortingOrder;
     }
 
     public class Animator : Behaviour
     {
-        /// <summary>The last state played and the last trigger set.</summary>
-        public string State, Trigger;
+        /// <summary>The last trigger set.</summary>
+        public string Trigger;
 
-        public void Play(string stateName) { State = stateName; }
+        public void Play(string stateName) { }
 
         public void SetTrigger(string name) { Trigger = name; }
     }

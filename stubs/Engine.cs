@@ -48,12 +48,8 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
-        public static void RegisterAsset(string path, Object asset) { assets[path] = asset; }
-
         /// <summary>A prefab template built on first load, kept outside the scene.</summary>
         public static void RegisterPrefab(string path, Func<GameObject> build) { prefabBuilders[path] = build; }
-
-        public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 
         /// <summary>Builds a template object tree: no messages, no collisions, until instantiated.</summary>
         public static GameObject BuildTemplate(Func<GameObject> build)

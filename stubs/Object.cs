@@ -36,13 +36,6 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) { return Engine.Clone(original, null); }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null); }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Engine.Clone(original, position);
-        }
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             return Engine.Clone(original, position);
@@ -149,12 +142,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-            return null;
-        }
-
         public T[] GetComponents<T>() where T : class
         {
             List<T> found = new List<T>();
@@ -200,14 +187,9 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
-        {
-            return gameObject.GetComponentsInChildren<T>(includeInactive);
-        }
     }
 
     public class Behaviour : Component
@@ -258,8 +240,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 
         public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, routine); }
-
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 
         public void Invoke(string methodName, float time) { Engine.ScheduleInvoke(this, methodName, Time.time + time); }
     }

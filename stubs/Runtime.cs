@@ -115,7 +115,6 @@ namespace UnityEngine
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void SetInt(string key, int value) { Put(key, value); }
         public static void SetString(string key, string value) { Put(key, value); }
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
             JsonElement v;
@@ -126,13 +125,7 @@ namespace UnityEngine
         {
             JsonElement v;
             return values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
-        }
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
-    }
+        }    }
 }
 
 namespace UnityEngine.SceneManagement

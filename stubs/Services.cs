@@ -6,23 +6,14 @@ using UnityEngine;
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface ILocalUser
-    {
-        bool authenticated { get; }
-    }
+    /// <summary>Only here so that the scripts' using of this namespace resolves.</summary>
+    public interface ILocalUser { }
 }
 
 namespace UnityEngine
 {
     public static class Social
     {
-        class NoUser : SocialPlatforms.ILocalUser
-        {
-            public bool authenticated { get { return false; } }
-        }
-
-        public static SocialPlatforms.ILocalUser localUser { get; } = new NoUser();
-
         public static void ShowLeaderboardUI()
         {
             Engine.Print("Leaderboard: no platform is signed in here");
@@ -32,8 +23,6 @@ namespace UnityEngine
 
 public static class AdsService
 {
-    public static bool IsVideoReady() { return false; }
-
     public static void ShowVideo(Action<bool> onDone)
     {
         Engine.Print("Ads: no video to show");
@@ -43,14 +32,9 @@ public static class AdsService
 
 public static class StoreService
 {
-    static bool paidForTest;
-
-    /// <summary>Only a test's own call sets purchases paid; the program never does.</summary>
-    public static void SetPaidForTest(bool paid) { paidForTest = paid; }
-
     public static void Purchase(string productId, Action<bool> onResult)
     {
-        Engine.Print("Store: purchase of " + productId + (paidForTest ? " paid" : " not paid"));
-        if (onResult != null) onResult(paidForTest);
+        Engine.Print("Store: purchase of " + productId + " not paid");
+        if (onResult != null) onResult(false);
     }
 }

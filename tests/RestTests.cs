@@ -16,10 +16,13 @@ public class RestTests
         Assert.Contains(StCypher.Encrypt("-9234296"), shown);
         Assert.EndsWith("65666", shown); // nothing stored under "rt": the default
         StStorageLocal.put("rt", "42");
+        UserInfo.MISSION.SetAndSave(7);
         Assert.NotEqual("42", PlayerPrefs.GetString("rt"));
+        Assert.NotEqual("7", PlayerPrefs.GetString("uampgvz"));
         Harness.Start(keepPrefs: true);
         Assert.True(StStorageLocal.exist("rt"));
         Assert.EndsWith("42", Harness.Run("add test_superint"));
+        Assert.Equal(7, PlayerInfo2.MISSION.Get());
     }
 
     [Fact]

@@ -35,14 +35,4 @@ public class SavedValuesTests
         Assert.Equal(1, Inventory.GetNumberItem(5));
         Assert.False(Inventory.UseItem(9));
     }
-
-    [Fact]
-    public void ProgressIsKeptEncryptedAndReadBackAfterReload()
-    {
-        string file = FreshPrefs();
-        UserInfo.MISSION.SetAndSave(7);
-        Assert.NotEqual("7", PlayerPrefs.GetString("uampgvz"));
-        PlayerPrefs.UseFile(file);
-        Assert.Equal(7, PlayerInfo2.MISSION.Get());
-    }
 }
