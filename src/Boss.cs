@@ -70,9 +70,8 @@ public class Boss : Entity {
 		// Direction values of 4 and above mean idle; the boss only considers planting a bomb then
 		// and does not move.
 		if((int)DIRECTION >= 4){
-			// Recheck uses a fixed length of 3 here, while the cell-change path uses BOOM_LENGTH +
-			// 1.
-			if(Map.MAP2[POS.R][POS.C].SHOULD_DATBOM && INFO.IsCanSetBoom() && Map.RecheckShouldDatBom(Map.MAP[POS.R][POS.C], Map.MAP2[POS.R][POS.C], POS.R,POS.C, 3)){
+			// Recheck uses BOOM_LENGTH + 1, as the cell-change path does.
+			if(Map.MAP2[POS.R][POS.C].SHOULD_DATBOM && INFO.IsCanSetBoom() && Map.RecheckShouldDatBom(Map.MAP[POS.R][POS.C], Map.MAP2[POS.R][POS.C], POS.R,POS.C, INFO.BOOM_LENGTH + 1)){
 				Boom();
 				FindNewTarGet(POS);
 
@@ -162,9 +161,9 @@ public class Boss : Entity {
 		if(Map.MAP2[POS.R][POS.C].SHOULD_DATBOM && INFO.IsCanSetBoom() && Map.RecheckShouldDatBom(Map.MAP[POS.R][POS.C], Map.MAP2[POS.R][POS.C], POS.R, POS.C, INFO.BOOM_LENGTH + 1)){
 			Boom();
 			FindNewTarGet(POS);
-			return;
+		}else{
+			FindNewTarGet(POS);
 		}
-		FindNewTarGet(POS);
 		
 		// Only depth changes, taken from the row, so sprites in lower rows draw in the right
 		// order.

@@ -592,7 +592,6 @@ public class Map : MonoBehaviour
 
                             if (MAP[r][c].isBomb)
                             {
-                                count++;
                                 a.SCORE -= 35;
                             }
                         }
@@ -726,7 +725,7 @@ public class Map : MonoBehaviour
             {
                 MAP[from3.R][from3.C] = MAP[from2.R][from2.C];
                 MAP[from2.R][from2.C] = null;
-                iTween.MoveTo(MAP[from3.R][from3.C].gameObject, iTween.Hash("position", Map.POS_CENTER[from3.R][from3.C], "islocal", true, "speed", 50, "eastype", iTween.EaseType.linear));
+                iTween.MoveTo(MAP[from3.R][from3.C].gameObject, iTween.Hash("position", Map.POS_CENTER[from3.R][from3.C], "islocal", true, "speed", 50, "easetype", iTween.EaseType.linear));
             }
         }
     }

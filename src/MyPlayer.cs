@@ -233,6 +233,8 @@ public class MyPlayer : Entity
         {
             just_move_to_new_cell = false;
         }
+        // Nothing is touched in this direction, so a later bump starts a new wait.
+        block_i_want_to_push = null;
         return null;
     }
     private const float D_DUONG = 0.2f;

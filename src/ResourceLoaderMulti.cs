@@ -17,7 +17,7 @@ public class ResourceLoaderMulti : MonoBehaviour
 		Sprite[] sprites = Resources.LoadAll<Sprite> (value);
 		if (sprites != null) {
 			for (int i = 0; i < sprites.Length; i++) {
-				mapSprite.Add (sprites [i].name, sprites [i]);
+				mapSprite [sprites [i].name] = sprites [i];
 			}
 		} 
 	}

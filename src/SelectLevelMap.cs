@@ -71,8 +71,6 @@ public class SelectLevelMap : TWBoard
     //Sự kiện nút click
     public void OnCLickNext()
     {
-        // Until an item is highlighted, CurrentMapSelectID is 0. Next then jumps to mission 1, and
-        // Previous does nothing.
         int temp = CurrentMapSelectID;
         if (temp < 9)
         {
@@ -108,8 +106,10 @@ public class SelectLevelMap : TWBoard
         }
         NameMap.text = "Campaign " + stageID;
         item_demo.gameObject.SetActive(false);
-        // Marks the first item visually only; CurrentMapSelectID is not changed here.
+        // Marks the first item and makes it the selected mission, without scrolling.
         _ListItem[0].OnSelected(true);
+        CurrentMapSelectID = 1;
+        SelectLevelStage.STATIC_SELECTED_MISSION.SetAndSave(1);
     }
     public void OnPLAY()
     {
@@ -131,6 +131,7 @@ public class SelectLevelMap : TWBoard
        
 
         CurrentMapSelectID = item.ID;
+        SelectLevelStage.STATIC_SELECTED_MISSION.SetAndSave(item.ID);
         ScrollRect scroller = GetComponentInChildren<ScrollRect>();
         GridLayoutGroup grid = GetComponentInChildren<GridLayoutGroup>();
         RectTransform rt = item.GetComponent<RectTransform>();

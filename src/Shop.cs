@@ -65,6 +65,10 @@ public class Shop : TWBoard
     /// List các khởi tạo mới 
     /// </summary>
     private List<ShopItem> _ListItem = new List<ShopItem>();
+    /// <summary>
+    /// Tabs (hero, boom, other) whose rows are being built, so a second click builds none twice
+    /// </summary>
+    private bool[] _Building = new bool[3];
 
     void Awake()
     {
@@ -83,6 +87,7 @@ public class Shop : TWBoard
     /// </summary>
     public void Init()
     {
+        _Building[0] = true;
         StartCoroutine(CreateHero());
     }
     IEnumerator CreateHero()
@@ -174,12 +179,13 @@ public class Shop : TWBoard
             SelectTab[i].SetActive(i == 0);
         }
         // Each tab's rows are built once and reused when the tab reopens.
-        if (_ListHero.Count > 0)
+        if (_ListHero.Count > 0 || _Building[0])
         {
 
         }
         else
         {
+            _Building[0] = true;
             StartCoroutine(CreateHero());
         }
     }
@@ -190,12 +196,13 @@ public class Shop : TWBoard
             {
             SelectTab[i].SetActive(i==1);
             }
-        if (_ListBoom.Count > 0)
+        if (_ListBoom.Count > 0 || _Building[1])
         {
 
         }
         else
         {
+            _Building[1] = true;
             StartCoroutine(CreateBoom());
         }
     }
@@ -205,12 +212,13 @@ public class Shop : TWBoard
         {
             SelectTab[i].SetActive(i == 2);
         }
-        if (_ListItem.Count > 0)
+        if (_ListItem.Count > 0 || _Building[2])
         {
 
         }
         else
         {
+            _Building[2] = true;
             StartCoroutine(CreateOther());
         }
     }

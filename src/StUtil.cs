@@ -72,14 +72,14 @@ public class StUtil
 	{
 		int[] intArr = new int[strArr.Length];
 		
-		try{
-			for(int i=0; i < strArr.Length ; ++i)
-			{
-				intArr[i] = int.Parse( strArr[i]);
-			}
-		}catch(Exception e)
+		for(int i=0; i < strArr.Length ; ++i)
 		{
-			Debug.Log(e.Message);
+			try{
+				intArr[i] = int.Parse( strArr[i]);
+			}catch(Exception e)
+			{
+				Debug.Log(e.Message);
+			}
 		}
 		
 		return intArr;

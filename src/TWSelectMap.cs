@@ -58,7 +58,7 @@ public class TWSelectMap : TWBoard
 
 	public void updatethepage (int page)
 	{
-		TEXT_CHAPTER.text = "Chapter " + (page);
+		TEXT_CHAPTER.text = "Chapter " + (page + 1);
 
 		i_start = page * 5;
 		// The 15 buttons cover three pages of 5. For example, page 2 with MISSION 12 gives hi = 12

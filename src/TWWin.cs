@@ -47,7 +47,7 @@ public class TWWin : TWBoard {
 
 		int index = SelectLevelStage.STATIC_SELECTED_STAGE.Get()*9 + SelectLevelStage.STATIC_SELECTED_MISSION.Get() - 1;
 
-		if(PlayerInfo2.STARS.Get( index ) < start)
+		if(is_win && PlayerInfo2.STARS.Get( index ) < start)
 		{
 			PlayerInfo2.STARS.SetAndSave( index, start);
 		}

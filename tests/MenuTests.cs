@@ -17,6 +17,7 @@ public class MenuTests
         Harness.Start();
         PlayerInfo2.MISSION.SetAndSave(11);
         PlayerInfo2.STARS.SetAndSave(9, 3);
+        SelectLevelStage.STATIC_SELECTED_MISSION.SetAndSave(5);
         string shown = Harness.Run("click MainUI.OnClickTraning", "click SelectLevelStageItem:2.OnClick", "show");
         Assert.Contains("NAME: Laboratory | NumstarsLockText: x 21 [IMAGE]\n", shown);
         Assert.Contains("NAME: Temple | NumstarsLockText: x 43 [IMAGE] [Lock]", shown);
@@ -27,10 +28,12 @@ public class MenuTests
         Assert.Contains("NAME: 2-1 [IMAGE] [REWARD] | AnimSelected: Selected | Stars 3/3 [StarsAttive]\n", shown);
         Assert.Contains("NAME: 2-3 [IMAGE] [REWARD] | Stars 1/3\n", shown);
         Assert.Contains("NAME: 2-4 [IMAGE] [REWARD] | Stars 1/3 [Lock]", shown);
+        Assert.Equal(1, SelectLevelStage.STATIC_SELECTED_MISSION.Get());
 
         shown = Harness.Run("click SelectLevelMap.OnCLickNext", "click SelectLevelMap.OnCLickNext", "click SelectLevelMap.OnCLickPre", "show");
-        Assert.Contains("NAME: 2-1 [IMAGE] [REWARD] | AnimSelected: Selected", shown);
-        Assert.Contains("NAME: 2-2 [IMAGE] [REWARD] | AnimSelected: UnSelected", shown);
+        Assert.Contains("NAME: 2-1 [IMAGE] [REWARD] | AnimSelected: UnSelected", shown);
+        Assert.Contains("NAME: 2-2 [IMAGE] [REWARD] | AnimSelected: Selected", shown);
+        Assert.Equal(2, SelectLevelStage.STATIC_SELECTED_MISSION.Get());
 
         shown = Harness.Run("click SelectLevelMapItem:3.OnClick", "click SelectLevelMap.OnPLAY", "show");
         Assert.Contains("You must unlock the privous mission first!", shown);

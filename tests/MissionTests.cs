@@ -90,6 +90,7 @@ public class MissionTests
         Assert.Contains("LOST", shown);
         Assert.Contains("TWLose: 3 of 3 stars", shown);
         Assert.InRange(PlayerInfo2.COIN.Get(), 67, 82);
+        Assert.Equal(1, PlayerInfo2.STARS.Get(0));
         Assert.Equal(0, PlayerInfo2.MISSION.Get());
         Assert.Contains("Leaderboard: no platform is signed in here", Harness.Run("click TWWin.OnClickRank"));
         shown = Harness.Run("click TWWin.OnClickFreeCoin", "click TWWin.OnClickShop", "show");
@@ -160,7 +161,7 @@ public class MissionTests
         Assert.False(Map.MAP2[2][4].IS_DANGEGOUS);
         Assert.True(Map.MAP2[1][1].IS_LOCK);
         Assert.Equal(-2038, Map.MAP2[2][2].SCORE);
-        Assert.Equal(-594, Map.MAP2[2][3].SCORE);
+        Assert.Equal(-304, Map.MAP2[2][3].SCORE);
         Assert.Equal(0, Map.MAP2[2][5].SCORE);
         Assert.Equal(60, Map.MAP2[0][1].SCORE);
         Assert.True(Map.MAP2[0][1].SHOULD_DATBOM);
