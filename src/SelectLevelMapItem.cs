@@ -70,7 +70,6 @@ public class SelectLevelMapItem : MonoBehaviour
     }
     public void OnClick()
     {
-        SelectLevelStage.STATIC_SELECTED_MISSION.SetAndSave(ID);
         SelectLevelMap.I.SetHighlightItem(this);
     }
     public void OnSelected(bool selected)

@@ -66,7 +66,7 @@ public class Shop : TWBoard
     /// </summary>
     private List<ShopItem> _ListItem = new List<ShopItem>();
     /// <summary>
-    /// Tabs (hero, boom, other) whose rows are being built, so a second click builds none twice
+    /// Tabs (hero, boom, other) whose rows are built or being built, so no tab builds them twice
     /// </summary>
     private bool[] _Building = new bool[3];
 
@@ -179,7 +179,7 @@ public class Shop : TWBoard
             SelectTab[i].SetActive(i == 0);
         }
         // Each tab's rows are built once and reused when the tab reopens.
-        if (_ListHero.Count > 0 || _Building[0])
+        if (_Building[0])
         {
 
         }
@@ -196,7 +196,7 @@ public class Shop : TWBoard
             {
             SelectTab[i].SetActive(i==1);
             }
-        if (_ListBoom.Count > 0 || _Building[1])
+        if (_Building[1])
         {
 
         }
@@ -212,7 +212,7 @@ public class Shop : TWBoard
         {
             SelectTab[i].SetActive(i == 2);
         }
-        if (_ListItem.Count > 0 || _Building[2])
+        if (_Building[2])
         {
 
         }
