@@ -3,7 +3,7 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void J1_StartOpensTheMainMenuWithCoinsAndGems()
+    public void StartOpensTheMainMenuWithCoinsAndGems()
     {
         Harness.Start();
         PlayerInfo2.AddCoin(25);
@@ -13,7 +13,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J2_SoundButtonTurnsSoundOffAndOnAndIsKeptAfterARestart()
+    public void SoundButtonTurnsSoundOffAndOnAndIsKeptAfterARestart()
     {
         Harness.Start();
         Assert.Contains("sound icon: sound off, menu music off, sound manager muted", Harness.Run("click MainMenu.OnClickSound", "show"));
@@ -23,7 +23,7 @@ public class StartTests
     }
 
     [Fact]
-    public void J15_DialogsShowTheirTextsRunTheirCallbacksAndClose()
+    public void DialogsShowTheirTextsRunTheirCallbacksAndClose()
     {
         Harness.Start();
         string said = "";
