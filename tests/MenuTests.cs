@@ -12,7 +12,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_CampaignOpensStagesAndMissionsAndPlaysAnOpenMission()
+    public void CampaignOpensStagesAndMissionsAndPlaysAnOpenMission()
     {
         Harness.Start();
         PlayerInfo2.MISSION.SetAndSave(11);
@@ -63,7 +63,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J8_ShopBuysEquipsAndSellsAndTheHeroPanelBuysThenEquips()
+    public void ShopBuysEquipsAndSellsAndTheHeroPanelBuysThenEquips()
     {
         Harness.Start();
         PlayerInfo2.AddCoin(5000);
@@ -114,7 +114,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J9_InventoryShowsTheClickedHeroAndEquipsItFreeForTheShopAndTheNextMission()
+    public void InventoryShowsTheClickedHeroAndEquipsItFreeForTheShopAndTheNextMission()
     {
         Harness.Start();
         Inventory.CHARACTERS.AddItem(2);
@@ -133,7 +133,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J10_EachFreeCoinRewardPaysItsLabelOnceAndOpensItsPage()
+    public void EachFreeCoinRewardPaysItsLabelOnceAndOpensItsPage()
     {
         Harness.Start();
         string shown = Harness.Run("add TWNoMoney", "click TWNoMoney.OnClickFreeGem", "click TWFreeGem.Click3", "click TWFreeGem.Click4", "show");
@@ -147,7 +147,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J11_NoMoneyOpensFreeCoinsAndReachesTheAdsAndTheStoreWhichPayNothing()
+    public void NoMoneyOpensFreeCoinsAndReachesTheAdsAndTheStoreWhichPayNothing()
     {
         Harness.Start();
         Assert.Contains("board TWFreeGem", Harness.Run("add TWNoMoney", "click TWNoMoney.OnClickFreeGem", "show"));
@@ -157,7 +157,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J12_PayBoardPaysCoinsOrGemsAndRunsItsCallbackOrOffersFreeGems()
+    public void PayBoardPaysCoinsOrGemsAndRunsItsCallbackOrOffersFreeGems()
     {
         Harness.Start();
         string shown = Harness.Run("add WBuy", "click WBuy.OnclickOK", "click TWWarningYN.ClickYES", "show");
@@ -178,7 +178,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J13_RateForCoinsGivesHalfOfWhatIsLeftAndOpensTheRatePage()
+    public void RateForCoinsGivesHalfOfWhatIsLeftAndOpensTheRatePage()
     {
         Harness.Start();
         string shown = Harness.Run("click RateForMoneyButton.Click", "click TWWarningYN.ClickYES", "click RateForMoneyButton.Click", "click TWWarningYN.ClickYES", "show");
@@ -187,14 +187,14 @@ public class MenuTests
     }
 
     [Fact]
-    public void J14_LeaderboardButtonReachesThePlatformLeaderboard()
+    public void LeaderboardButtonReachesThePlatformLeaderboard()
     {
         Harness.Start();
         Assert.Contains("Leaderboard: no platform is signed in here", Harness.Run("click MainMenu.OnClickLeaderBoard"));
     }
 
     [Fact]
-    public void J18_OldLevelBoardsShowAPagePickTheNearestButtonAndRefuseLockedMissions()
+    public void OldLevelBoardsShowAPagePickTheNearestButtonAndRefuseLockedMissions()
     {
         Harness.Start();
         UserInfo.MISSION.SetAndSave(21);
@@ -218,7 +218,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J19_HeroManagerButtonsToggleAndHeroUpgradeOkCloses()
+    public void HeroManagerButtonsToggleAndHeroUpgradeOkCloses()
     {
         Harness.Start();
         Assert.Contains("TWHeroManagerButton [IMAGE_ICON] [IMAGE_SELECTED]", Harness.Run("add TWHeroManager", "click TWHeroManagerButton:1.OnClickMe", "show"));
