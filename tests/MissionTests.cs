@@ -35,7 +35,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J4_MissionLoadsTheHeroWalksBombsBreaksCratesAndANeedleFreesIt()
+    public void MissionLoadsTheHeroWalksBombsBreaksCratesAndANeedleFreesIt()
     {
         Choose(0, 1);
         Inventory.TryToAddItem(0);
@@ -61,7 +61,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J5_TheLastMonsterTrappedGivesTheWinBoardSavesStarsAndNextLoadsMissionTwo()
+    public void TheLastMonsterTrappedGivesTheWinBoardSavesStarsAndNextLoadsMissionTwo()
     {
         string shown = Play(0, 1, "wait 1", "hold up 2", "hold right 1.64", "hold up 0.3", "wait 0.7", "click TControl.OnClickBoom",
             "hold down 0.5", "hold left 0.5", "wait 3.5", "hold right 1.12", "hold up 1.17", "wait 0.5", "click TControl.OnClickBoom",
@@ -82,7 +82,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J6_TheHeroTrappedByItsOwnBombDiesAndTheLoseBoardPaysHalfThenReplay()
+    public void TheHeroTrappedByItsOwnBombDiesAndTheLoseBoardPaysHalfThenReplay()
     {
         string shown = Play(0, 1, "wait 1", "click TControl.OnClickBoom", "wait 6.5", "show");
         Assert.DoesNotContain("LOST", shown);
@@ -101,7 +101,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void J7_PausePanelSlidesInAndStopsTheClockAndTheSettingsBoardPausesAndGoesToTheMenu()
+    public void PausePanelSlidesInAndStopsTheClockAndTheSettingsBoardPausesAndGoesToTheMenu()
     {
         string shown = Play(0, 1, "wait 1", "click GamePlay.OnClickPause", "wait 0.3", "show", "wait 3", "show");
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(shown, "clock 03:00, paused, needles x0 \\(bag\\), pause panel at x 0").Count);
