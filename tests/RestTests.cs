@@ -9,7 +9,7 @@ public class RestTests
     static void NoExceptions() { Assert.DoesNotContain("Exception", string.Join("\n", Engine.Log)); }
 
     [Fact]
-    public void J16_StorageKeepsAValueEncryptedAndGivesItBack()
+    public void StorageKeepsAValueEncryptedAndGivesItBack()
     {
         Harness.Start();
         string shown = Harness.Run("add test_superint");
@@ -42,7 +42,7 @@ public class RestTests
     }
 
     [Fact]
-    public void J17_SoundPlayersPlayTheirClipsThroughTheirSources()
+    public void SoundPlayersPlayTheirClipsThroughTheirSources()
     {
         Harness.Start();
         Assert.Contains("Sound: buttonsound2", Harness.Run("click SoundManager.onClickBtnSystem"));
@@ -91,7 +91,7 @@ public class RestTests
     }
 
     [Fact]
-    public void J20_EndPanelsShowUnderUIAndPanelButtonsLoadTheirScenes()
+    public void EndPanelsShowUnderUIAndPanelButtonsLoadTheirScenes()
     {
         Harness.Start();
         Harness.Run("add EndPanel");
@@ -116,7 +116,7 @@ public class RestTests
     }
 
     [Fact]
-    public void J21_StickReadoutShowsVectorAndDirectionsWhileHeld()
+    public void StickReadoutShowsVectorAndDirectionsWhileHeld()
     {
         Harness.Start();
         Harness.Run("add JoyStick_sample", "hold up 0.3");
@@ -127,7 +127,7 @@ public class RestTests
     }
 
     [Fact]
-    public void J22_TestScriptsOpenTheirBoardsAndLoadTheirScenesByName()
+    public void TestScriptsOpenTheirBoardsAndLoadTheirScenesByName()
     {
         Harness.Start();
         string s = Harness.Run("add TW_Test", "key Space", "add tadstest", "show");
@@ -141,7 +141,7 @@ public class RestTests
     }
 
     [Fact]
-    public void J23_PlacedHelpersDoTheirPart()
+    public void PlacedHelpersDoTheirPart()
     {
         Harness.Start();
         Harness.Run("add Avatar", "add MeController", "click MeController.show", "wait 0.5");
@@ -176,7 +176,7 @@ public class RestTests
     }
 
     [Fact]
-    public void J23_CodeHelpersTurnCacheFormatConvertAndOpenLinks()
+    public void CodeHelpersTurnCacheFormatConvertAndOpenLinks()
     {
         Harness.Start();
         Vector3 v = BulletManager.Xoay2D(new Vector3(1, 0, 0), new Vector3(0, 0, 90));
