@@ -315,7 +315,7 @@ namespace UnityEngine
             foreach (Collider2D c in live) boxes.Add(new KeyValuePair<Collider2D, Bounds>(c, c.bounds));
             boxes.Sort((a, b) => a.Value.min.x.CompareTo(b.Value.min.x));
             const float eps = 1e-3f;
-            HashSet<long> now2 = new HashSet<long>();
+            HashSet<long> touchingNow = new HashSet<long>();
             List<KeyValuePair<Collider2D, Collider2D>> entered = new List<KeyValuePair<Collider2D, Collider2D>>();
             for (int i = 0; i < boxes.Count; i++)
             {
@@ -327,11 +327,11 @@ namespace UnityEngine
                     Collider2D p = boxes[i].Key, q = boxes[j].Key;
                     if (p.gameObject == q.gameObject) continue;
                     long key = Math.Min(p.id, q.id) * 1000000007L + Math.Max(p.id, q.id);
-                    now2.Add(key);
+                    touchingNow.Add(key);
                     if (!touching.Contains(key)) entered.Add(new KeyValuePair<Collider2D, Collider2D>(p, q));
                 }
             }
-            touching = now2;
+            touching = touchingNow;
             foreach (var pair in entered)
             {
                 Trigger(pair.Key, pair.Value);
