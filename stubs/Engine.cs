@@ -425,8 +425,8 @@ namespace UnityEngine
             go.transform.CopyFrom(src.transform);
             foreach (Transform child in src.transform.children)
             {
-                GameObject cc = CopyTree(child.gameObject, map);
-                cc.transform.SetParent(go.transform, false);
+                GameObject childCopy = CopyTree(child.gameObject, map);
+                childCopy.transform.SetParent(go.transform, false);
             }
             return go;
         }
