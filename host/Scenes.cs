@@ -15,10 +15,7 @@ public static class Scenes
     {
         Engine.RegisterScene("MainMenu", MainMenu);
         foreach (Type board in new[] { typeof(TWWarning), typeof(TWWarningYN), typeof(TWWarningInput), typeof(TWLoading) })
-        {
-            Type t = board;
-            Engine.RegisterPrefab(t.Name, () => Builder.Make(t, null).gameObject);
-        }
+            Engine.RegisterPrefab(board.Name, () => Builder.Make(board, null).gameObject);
         Engine.RegisterPrefab("Common/SoundManager", () => Builder.Make<SoundManager>().gameObject);
         MissionScene.Register();
         MenuBoards.Register();
