@@ -27,15 +27,15 @@ public class ShopItem : MonoBehaviour
 		ST_SHOP = st_shopitemTable.getst_shopitemByID (id);
 		switch (((ItemType)ST_SHOP.type)) {
 		case ItemType.CHARACTER:
-			GameObject kk = Resources.Load<GameObject> ("ShopItem/Hero/" + ST_SHOP.prefab);
-			GameObject g = GameObject.Instantiate (kk.gameObject) as GameObject;
+			GameObject hero_prefab = Resources.Load<GameObject> ("ShopItem/Hero/" + ST_SHOP.prefab);
+			GameObject g = GameObject.Instantiate (hero_prefab.gameObject) as GameObject;
 			g.transform.SetParent (gameObject.transform, false);
 			g.transform.localPosition = new Vector3 (0f, 35f, 0);
 			g.transform.localScale = Vector3.one * 75;
 			break;
 		case ItemType.BOOM:
-			GameObject xx = Resources.Load<GameObject> ("ShopItem/Boom/" + ST_SHOP.prefab);
-			g = GameObject.Instantiate (xx.gameObject) as GameObject;
+			GameObject boom_prefab = Resources.Load<GameObject> ("ShopItem/Boom/" + ST_SHOP.prefab);
+			g = GameObject.Instantiate (boom_prefab.gameObject) as GameObject;
 			g.transform.SetParent (gameObject.transform, false);
 			// Bomb models sit lower (-20) than the other kinds (35). All kinds are scaled 75 times
 			// to fit the tile.
@@ -43,8 +43,8 @@ public class ShopItem : MonoBehaviour
 			g.transform.localScale = Vector3.one * 75;
 			break;
 		case ItemType.ITEM:
-			GameObject yy = Resources.Load<GameObject> ("ShopItem/Item/" + ST_SHOP.prefab);
-			g = GameObject.Instantiate (yy.gameObject) as GameObject;
+			GameObject item_prefab = Resources.Load<GameObject> ("ShopItem/Item/" + ST_SHOP.prefab);
+			g = GameObject.Instantiate (item_prefab.gameObject) as GameObject;
 			g.transform.SetParent (gameObject.transform, false);
 			g.transform.localPosition = new Vector3 (0f, 35f, 0);
 			g.transform.localScale = Vector3.one * 75;
@@ -55,8 +55,8 @@ public class ShopItem : MonoBehaviour
 
 			break;
 		case ItemType.EFFECT:
-			GameObject zzz = Resources.Load<GameObject> ("ShopItem/Effect/" + ST_SHOP.prefab);
-			g = GameObject.Instantiate (zzz.gameObject) as GameObject;
+			GameObject effect_prefab = Resources.Load<GameObject> ("ShopItem/Effect/" + ST_SHOP.prefab);
+			g = GameObject.Instantiate (effect_prefab.gameObject) as GameObject;
 			g.transform.SetParent (gameObject.transform, false);
 			g.transform.localPosition = new Vector3 (0f, 35f, 0);
 			g.transform.localScale = Vector3.one * 75;
