@@ -26,8 +26,8 @@ public class InventoryItem : MonoBehaviour
         {
             case ItemType.CHARACTER:
                 GameObject direction_gen1;
-                var res_item1 = Resources.Load<GameObject>("ShopItem/Hero/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen1 = (GameObject)Instantiate(res_item1.gameObject);
+                var hero_prefab = Resources.Load<GameObject>("ShopItem/Hero/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
+                direction_gen1 = (GameObject)Instantiate(hero_prefab.gameObject);
 
                 var hero_render = direction_gen1.GetComponent<SpriteRenderer>();
                 // Drawn at sorting order 21 so it shows above the slot.
@@ -39,8 +39,8 @@ public class InventoryItem : MonoBehaviour
                 break;
             case ItemType.BOOM:
                 GameObject direction_gen2;
-                var res_item2 = Resources.Load<GameObject>("ShopItem/Boom/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen2 = (GameObject)Instantiate(res_item2.gameObject);
+                var boom_prefab = Resources.Load<GameObject>("ShopItem/Boom/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
+                direction_gen2 = (GameObject)Instantiate(boom_prefab.gameObject);
 
                 var boom_render = direction_gen2.GetComponent<SpriteRenderer>();
                 boom_render.sortingOrder = 21;
@@ -53,8 +53,8 @@ public class InventoryItem : MonoBehaviour
                 break;
             case ItemType.ITEM:
                 GameObject direction_gen3;
-                var res_item3 = Resources.Load<GameObject>("ShopItem/Item/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen3 = (GameObject)Instantiate(res_item3.gameObject);
+                var item_prefab = Resources.Load<GameObject>("ShopItem/Item/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
+                direction_gen3 = (GameObject)Instantiate(item_prefab.gameObject);
 
                 var item_render = direction_gen3.GetComponent<SpriteRenderer>();
                 item_render.sortingOrder = 21;
@@ -65,8 +65,8 @@ public class InventoryItem : MonoBehaviour
                 break;
             case ItemType.EFFECT:
                 GameObject direction_gen4;
-                var res_item4 = Resources.Load<GameObject>("ShopItem/Effect/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen4 = (GameObject)Instantiate(res_item4.gameObject);
+                var effect_prefab = Resources.Load<GameObject>("ShopItem/Effect/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
+                direction_gen4 = (GameObject)Instantiate(effect_prefab.gameObject);
                 direction_gen4.transform.SetParent(this.gameObject.transform, false);
                 direction_gen4.transform.localPosition = new Vector3(0, 35, 0);
                 direction_gen4.transform.localScale = Vector3.one * 75;
