@@ -25,51 +25,51 @@ public class InventoryItem : MonoBehaviour
         switch ((ItemType)ST_SHOP.type)
         {
             case ItemType.CHARACTER:
-                GameObject direction_gen1;
+                GameObject hero_model;
                 var hero_prefab = Resources.Load<GameObject>("ShopItem/Hero/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen1 = (GameObject)Instantiate(hero_prefab.gameObject);
+                hero_model = (GameObject)Instantiate(hero_prefab.gameObject);
 
-                var hero_render = direction_gen1.GetComponent<SpriteRenderer>();
+                var hero_render = hero_model.GetComponent<SpriteRenderer>();
                 // Drawn at sorting order 21 so it shows above the slot.
                 hero_render.sortingOrder = 21;
 
-                direction_gen1.transform.SetParent(this.gameObject.transform, false);
-                direction_gen1.transform.localPosition = new Vector3(0, 35, 0);
-                direction_gen1.transform.localScale = Vector3.one * 75;
+                hero_model.transform.SetParent(this.gameObject.transform, false);
+                hero_model.transform.localPosition = new Vector3(0, 35, 0);
+                hero_model.transform.localScale = Vector3.one * 75;
                 break;
             case ItemType.BOOM:
-                GameObject direction_gen2;
+                GameObject boom_model;
                 var boom_prefab = Resources.Load<GameObject>("ShopItem/Boom/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen2 = (GameObject)Instantiate(boom_prefab.gameObject);
+                boom_model = (GameObject)Instantiate(boom_prefab.gameObject);
 
-                var boom_render = direction_gen2.GetComponent<SpriteRenderer>();
+                var boom_render = boom_model.GetComponent<SpriteRenderer>();
                 boom_render.sortingOrder = 21;
 
-                direction_gen2.transform.SetParent(this.gameObject.transform, false);
-                direction_gen2.transform.localPosition = new Vector3(0, -20, 0);
-                direction_gen2.transform.localScale = Vector3.one * 75;
+                boom_model.transform.SetParent(this.gameObject.transform, false);
+                boom_model.transform.localPosition = new Vector3(0, -20, 0);
+                boom_model.transform.localScale = Vector3.one * 75;
 
 
                 break;
             case ItemType.ITEM:
-                GameObject direction_gen3;
+                GameObject item_model;
                 var item_prefab = Resources.Load<GameObject>("ShopItem/Item/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen3 = (GameObject)Instantiate(item_prefab.gameObject);
+                item_model = (GameObject)Instantiate(item_prefab.gameObject);
 
-                var item_render = direction_gen3.GetComponent<SpriteRenderer>();
+                var item_render = item_model.GetComponent<SpriteRenderer>();
                 item_render.sortingOrder = 21;
 
-                direction_gen3.transform.SetParent(this.gameObject.transform, false);
-                direction_gen3.transform.localPosition = new Vector3(0, 35, 0);
-                direction_gen3.transform.localScale = Vector3.one * 75;
+                item_model.transform.SetParent(this.gameObject.transform, false);
+                item_model.transform.localPosition = new Vector3(0, 35, 0);
+                item_model.transform.localScale = Vector3.one * 75;
                 break;
             case ItemType.EFFECT:
-                GameObject direction_gen4;
+                GameObject effect_model;
                 var effect_prefab = Resources.Load<GameObject>("ShopItem/Effect/" + ST_SHOP.prefab);//ShopItem/bombs_initial_1
-                direction_gen4 = (GameObject)Instantiate(effect_prefab.gameObject);
-                direction_gen4.transform.SetParent(this.gameObject.transform, false);
-                direction_gen4.transform.localPosition = new Vector3(0, 35, 0);
-                direction_gen4.transform.localScale = Vector3.one * 75;
+                effect_model = (GameObject)Instantiate(effect_prefab.gameObject);
+                effect_model.transform.SetParent(this.gameObject.transform, false);
+                effect_model.transform.localPosition = new Vector3(0, 35, 0);
+                effect_model.transform.localScale = Vector3.one * 75;
                 break;
         }
         NAME.text = ST_SHOP.name;
