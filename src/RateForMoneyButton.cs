@@ -21,11 +21,11 @@ public class RateForMoneyButton : MonoBehaviour
 
 	private void onclickyes()
 	{
-		SuperInt numerBtc = new SuperInt(80, "dkfxct56f");
+		SuperInt rateReward = new SuperInt(80, "dkfxct56f");
 
-		int valueAdd = numerBtc.Get() / 2;
+		int valueAdd = rateReward.Get() / 2;
 
-		numerBtc.SetAndSave(valueAdd);
+		rateReward.SetAndSave(valueAdd);
 
 		PlayerInfo2.COIN.PlusAndSave(valueAdd);
 		TI.ClickRate();
