@@ -49,8 +49,8 @@ public class ShopButtonManager : MonoBehaviour {
     public void UpdateInformation()
     {
         // Negative counts are shown as 0.
-        TEXT_KIM.text = Mathf.Max(0, Inventory.GetNumberItem(0)).ToString();
-        TEXT_CLOCK.text = Mathf.Max(0, Inventory.GetNumberItem(1)).ToString();
+        TEXT_KIM.text = Mathf.Max(0, Inventory.GetNumberItem((int)ItemStaticID.KIM)).ToString();
+        TEXT_CLOCK.text = Mathf.Max(0, Inventory.GetNumberItem((int)ItemStaticID.CLOCK)).ToString();
         TEXT_KEY.text = "0";
     }
 }
