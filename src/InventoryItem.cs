@@ -139,9 +139,9 @@ public class InventoryItem : MonoBehaviour
 
     }
 
-    public void SetEquip(bool is_value)
+    public void SetEquip(bool is_equipped)
     {
-        IMAGE_QUIPED.gameObject.SetActive(is_value);
+        IMAGE_QUIPED.gameObject.SetActive(is_equipped);
     }
 
 }
