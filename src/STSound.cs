@@ -786,7 +786,7 @@ public class STSound : MonoBehaviour {
         // The AudioSource is looked up once and then cached. On the object built by Instance, it
         // is the AudioSource added beside this component.
         if( audio == null ){
-            audio = this.GetComponent<AudioSource> () as AudioSource;
+            audio = this.GetComponent<AudioSource> ();
         }
 
 		if( audio == null){
