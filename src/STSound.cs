@@ -424,10 +424,10 @@ public class STSound : MonoBehaviour {
 				return;
 			}
 		}
-        // The timestamp is set before PLayOneShot checks the sound setting. A call made while
+        // The timestamp is set before PlayOneShot checks the sound setting. A call made while
         // sound is off still restarts the throttle window, and so does an unthrottled call.
         airplane_time = Time.time;
-		PLayOneShot(airplane,-1);
+		PlayOneShot(airplane,-1);
 	}
 	
 	public void Play_attacked (float time = -1) {
@@ -437,7 +437,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         attacked_time = Time.time;
-		PLayOneShot(attacked,-1);
+		PlayOneShot(attacked,-1);
 	}
 	
 	public void Play_bang (float time = -1) {
@@ -447,7 +447,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         bang_time = Time.time;
-		PLayOneShot(bang,-1);
+		PlayOneShot(bang,-1);
 	}
 	
 	public void Play_bg1 (float time = -1) {
@@ -457,7 +457,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         bg1_time = Time.time;
-		PLayOneShot(bg1,-1);
+		PlayOneShot(bg1,-1);
 	}
 	
 	public void Play_bg2 (float time = -1) {
@@ -467,7 +467,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         bg2_time = Time.time;
-		PLayOneShot(bg2,-1);
+		PlayOneShot(bg2,-1);
 	}
 	
 	public void Play_bg3 (float time = -1) {
@@ -477,7 +477,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         bg3_time = Time.time;
-		PLayOneShot(bg3,-1);
+		PlayOneShot(bg3,-1);
 	}
 	
 	public void Play_bg4 (float time = -1) {
@@ -487,7 +487,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         bg4_time = Time.time;
-		PLayOneShot(bg4,-1);
+		PlayOneShot(bg4,-1);
 	}
 	
 	public void Play_bg5 (float time = -1) {
@@ -497,7 +497,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         bg5_time = Time.time;
-		PLayOneShot(bg5,-1);
+		PlayOneShot(bg5,-1);
 	}
 	
 	public void Play_bgm (float time = -1) {
@@ -507,7 +507,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         bgm_time = Time.time;
-		PLayOneShot(bgm,-1);
+		PlayOneShot(bgm,-1);
 	}
 	
 	public void Play_boom (float time = -1) {
@@ -517,7 +517,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         boom_time = Time.time;
-		PLayOneShot(boom,-1);
+		PlayOneShot(boom,-1);
 	}
 	
 	public void Play_boss (float time = -1) {
@@ -527,7 +527,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         boss_time = Time.time;
-		PLayOneShot(boss,-1);
+		PlayOneShot(boss,-1);
 	}
 	
 	public void Play_breakup (float time = -1) {
@@ -537,7 +537,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         breakup_time = Time.time;
-		PLayOneShot(breakup,-1);
+		PlayOneShot(breakup,-1);
 	}
 	
 	public void Play_buttonsound1 (float time = -1) {
@@ -547,7 +547,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         buttonsound1_time = Time.time;
-		PLayOneShot(buttonsound1,-1);
+		PlayOneShot(buttonsound1,-1);
 	}
 	
 	public void Play_buttonsound2 (float time = -1) {
@@ -557,7 +557,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         buttonsound2_time = Time.time;
-		PLayOneShot(buttonsound2,-1);
+		PlayOneShot(buttonsound2,-1);
 	}
 	
 	public void Play_buttonsound3 (float time = -1) {
@@ -567,7 +567,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         buttonsound3_time = Time.time;
-		PLayOneShot(buttonsound3,-1);
+		PlayOneShot(buttonsound3,-1);
 	}
 	
 	public void Play_ding (float time = -1) {
@@ -577,7 +577,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         ding_time = Time.time;
-		PLayOneShot(ding,-1);
+		PlayOneShot(ding,-1);
 	}
 	
 	public void Play_dropprop (float time = -1) {
@@ -587,7 +587,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         dropprop_time = Time.time;
-		PLayOneShot(dropprop,-1);
+		PlayOneShot(dropprop,-1);
 	}
 	
 	public void Play_getprop (float time = -1) {
@@ -597,7 +597,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         getprop_time = Time.time;
-		PLayOneShot(getprop,-1);
+		PlayOneShot(getprop,-1);
 	}
 	
 	public void Play_hide (float time = -1) {
@@ -607,7 +607,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         hide_time = Time.time;
-		PLayOneShot(hide,-1);
+		PlayOneShot(hide,-1);
 	}
 	
 	public void Play_jellytouch (float time = -1) {
@@ -617,7 +617,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         jellytouch_time = Time.time;
-		PLayOneShot(jellytouch,-1);
+		PlayOneShot(jellytouch,-1);
 	}
 	
 	public void Play_lost (float time = -1) {
@@ -627,7 +627,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         lost_time = Time.time;
-		PLayOneShot(lost,-1);
+		PlayOneShot(lost,-1);
 	}
 	
 	public void Play_lucky (float time = -1) {
@@ -637,7 +637,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         lucky_time = Time.time;
-		PLayOneShot(lucky,-1);
+		PlayOneShot(lucky,-1);
 	}
 	
 	public void Play_lucky1 (float time = -1) {
@@ -647,7 +647,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         lucky1_time = Time.time;
-		PLayOneShot(lucky1,-1);
+		PlayOneShot(lucky1,-1);
 	}
 	
 	public void Play_lucky2 (float time = -1) {
@@ -657,7 +657,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         lucky2_time = Time.time;
-		PLayOneShot(lucky2,-1);
+		PlayOneShot(lucky2,-1);
 	}
 	
 	public void Play_needle (float time = -1) {
@@ -667,7 +667,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         needle_time = Time.time;
-		PLayOneShot(needle,-1);
+		PlayOneShot(needle,-1);
 	}
 	
 	public void Play_newnewding (float time = -1) {
@@ -677,7 +677,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         newnewding_time = Time.time;
-		PLayOneShot(newnewding,-1);
+		PlayOneShot(newnewding,-1);
 	}
 	
 	public void Play_openbox (float time = -1) {
@@ -687,7 +687,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         openbox_time = Time.time;
-		PLayOneShot(openbox,-1);
+		PlayOneShot(openbox,-1);
 	}
 	
 	public void Play_putbubble (float time = -1) {
@@ -697,7 +697,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         putbubble_time = Time.time;
-		PLayOneShot(putbubble,-1);
+		PlayOneShot(putbubble,-1);
 	}
 	
 	public void Play_putprop (float time = -1) {
@@ -707,7 +707,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         putprop_time = Time.time;
-		PLayOneShot(putprop,-1);
+		PlayOneShot(putprop,-1);
 	}
 	
 	public void Play_slide (float time = -1) {
@@ -717,7 +717,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         slide_time = Time.time;
-		PLayOneShot(slide,-1);
+		PlayOneShot(slide,-1);
 	}
 	
 	public void Play_start (float time = -1) {
@@ -727,7 +727,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         start_time = Time.time;
-		PLayOneShot(start,-1);
+		PlayOneShot(start,-1);
 	}
 	
 	public void Play_timeup (float time = -1) {
@@ -737,7 +737,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         timeup_time = Time.time;
-		PLayOneShot(timeup,-1);
+		PlayOneShot(timeup,-1);
 	}
 	
 	public void Play_timeupring (float time = -1) {
@@ -747,7 +747,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         timeupring_time = Time.time;
-		PLayOneShot(timeupring,-1);
+		PlayOneShot(timeupring,-1);
 	}
 	
 	public void Play_timing (float time = -1) {
@@ -757,7 +757,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         timing_time = Time.time;
-		PLayOneShot(timing,-1);
+		PlayOneShot(timing,-1);
 	}
 	
 	public void Play_win (float time = -1) {
@@ -767,7 +767,7 @@ public class STSound : MonoBehaviour {
 			}
 		}
         win_time = Time.time;
-		PLayOneShot(win,-1);
+		PlayOneShot(win,-1);
 	}
 	
 
@@ -775,7 +775,7 @@ public class STSound : MonoBehaviour {
 	/// Every effect passes through here. The saved sound setting is read on each call, so switching
 	/// sound off takes effect at once and calls made while off are simply dropped.
 	/// </summary>
-	public void PLayOneShot(AudioClip c, float delta_time = -1){
+	public void PlayOneShot(AudioClip c, float delta_time = -1){
 
 		// IS_SOUND defaults to 1. Only a stored 0 silences effects; any other value counts as on.
 		if (PlayerInfo2.IS_SOUND.Get () == 0)
