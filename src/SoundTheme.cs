@@ -41,8 +41,8 @@ public class SoundTheme : MonoBehaviour
     {
         if (I != null)
         {
-            AudioSource aaa = I.GetComponent<AudioSource>();
-            aaa.Pause();
+            AudioSource audioSource = I.GetComponent<AudioSource>();
+            audioSource.Pause();
         }
     }
 
@@ -62,12 +62,12 @@ public class SoundTheme : MonoBehaviour
     {
         if (I != null)
         {
-            AudioSource aaa = I.GetComponent<AudioSource>();
+            AudioSource audioSource = I.GetComponent<AudioSource>();
 
             // This guard keeps a track that is already running from restarting.
-            if (!aaa.isPlaying)
+            if (!audioSource.isPlaying)
             {
-                aaa.Play();
+                audioSource.Play();
             }
         }
     }
