@@ -41,8 +41,7 @@ public class SoundTheme : MonoBehaviour
     {
         if (I != null)
         {
-            AudioSource audioSource = I.GetComponent<AudioSource>();
-            audioSource.Pause();
+            I.GetComponent<AudioSource>().Pause();
         }
     }
 
