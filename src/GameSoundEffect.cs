@@ -63,8 +63,8 @@ public class GameSoundEffect : MonoBehaviour {
         if (effect == null) return null;
         if (!LIST.ContainsKey(effect))
         {
-            AudioClip a = Resources.Load("audioclip/" + effect) as AudioClip;
-            LIST.Add(effect, a);
+            AudioClip clip = Resources.Load("audioclip/" + effect) as AudioClip;
+            LIST.Add(effect, clip);
         }
         return LIST[effect];
     }
