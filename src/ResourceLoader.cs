@@ -27,9 +27,8 @@ public class ResourceLoader
 	{
 		Sprite sprite;
 		if (!mapSprite.TryGetValue(type, out sprite)) {
-			Sprite _sprite = Resources.Load<Sprite> (path + type);
-			sprite = _sprite;
-			mapSprite.Add (type, _sprite);
+			sprite = Resources.Load<Sprite> (path + type);
+			mapSprite.Add (type, sprite);
 		}
 
 		return sprite;
