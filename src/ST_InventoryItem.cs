@@ -5,7 +5,7 @@ public class st_inventoryitem
 {
 	public int id;
 	public string name;
-	public string prefap_shiop;
+	public string prefab_shop;
 	public int type;
 	public int id2;
 	public int shop_item;

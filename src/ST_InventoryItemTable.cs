@@ -38,7 +38,7 @@ public class st_inventoryitemTable
 		value = new st_inventoryitem ();
 		value.id = 0;
 		value.name = "dasd";
-		value.prefap_shiop = "Kim";
+		value.prefab_shop = "Kim";
 		value.type = 0;
 		// id2 7 and 11 are the NEEDLE and CLOCK ids in st_gameitemTable. shop_item 12 and 13 are
 		// their shop entries.
@@ -50,7 +50,7 @@ public class st_inventoryitemTable
 		value = new st_inventoryitem ();
 		value.id = 1;
 		value.name = "dasd";
-		value.prefap_shiop = "DongHo";
+		value.prefab_shop = "DongHo";
 		value.type = 0;
 		value.id2 = 11;
 		value.shop_item = 13;

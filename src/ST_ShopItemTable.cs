@@ -151,7 +151,7 @@ public class st_shopitemTable
 		value.id2 = 6;
 		VALUE.Add (11, value);
 
-		// prefab names for the type 2 entries equal prefap_shiop in st_inventoryitemTable.
+		// prefab names for the type 2 entries equal prefab_shop in st_inventoryitemTable.
 		value = new st_shopitem (); // Niddle
 		value.id = 12;
 		value.name = "Niddle";
