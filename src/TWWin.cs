@@ -19,19 +19,19 @@ public class TWWin : TWBoard {
 		int num_coin = (int) ( 150 * UnityEngine.Random.Range(0.9f, 1.1f) );
 		int num_exp = (int) ( 21 * UnityEngine.Random.Range(0.9f, 1.1f) );
 
-		int start = 3;
+		int stars = 3;
 		if(GamePlay.TIME < 50)
 		{
-			start = 2;
+			stars = 2;
 		}
 
 		if(GamePlay.TIME < 20)
 		{
-			start = 1;
+			stars = 1;
 		}
 
-		num_coin = (int)(num_coin * 1f * (start + 1) / 4f) ;
-		num_exp = (int)(num_exp * 1f * (start + 1) / 4f) ;
+		num_coin = (int)(num_coin * 1f * (stars + 1) / 4f) ;
+		num_exp = (int)(num_exp * 1f * (stars + 1) / 4f) ;
 
 		if(is_win == false)
 		{
@@ -47,13 +47,13 @@ public class TWWin : TWBoard {
 
 		int index = SelectLevelStage.STATIC_SELECTED_STAGE.Get()*9 + SelectLevelStage.STATIC_SELECTED_MISSION.Get() - 1;
 
-		if(is_win && PlayerInfo2.STARS.Get( index ) < start)
+		if(is_win && PlayerInfo2.STARS.Get( index ) < stars)
 		{
-			PlayerInfo2.STARS.SetAndSave( index, start);
+			PlayerInfo2.STARS.SetAndSave( index, stars);
 		}
 		
 
-		for(int i = start; i < 3 ; ++ i)
+		for(int i = stars; i < 3 ; ++ i)
 		{
 			IMAGE_STARS[i].sprite = null;
 		}
