@@ -81,9 +81,9 @@ public class TWSelectLevel : TWBoard
 				continue;
 			else {
 				if (i < hi) {
-					BUTTONS [i].setunlucked ();
+					BUTTONS [i].setunlocked ();
 				} else {
-					BUTTONS [i].setlucked ();
+					BUTTONS [i].setlocked ();
 				}
 			}
 		

@@ -41,14 +41,14 @@ public class TWSelectLevelButton : MonoBehaviour
 
 	}
 
-	public void setunlucked ()
+	public void setunlocked ()
 	{
 		is_lock = false;
 		g_arrow_active.SetActive (false);
 		g_lock.SetActive (false);
 	}
 
-	public void setlucked ()
+	public void setlocked ()
 	{
 		is_lock = true;
 		g_arrow_active.SetActive (false);
