@@ -74,9 +74,9 @@ public class TWSelectMap : TWBoard
 				continue;
 			else {
 				if (i < hi) {
-					BUTTONS [i].setunlucked ();
+					BUTTONS [i].setunlocked ();
 				} else {
-					BUTTONS [i].setlucked ();
+					BUTTONS [i].setlocked ();
 				}
 			}
 

@@ -37,14 +37,14 @@ public class TWSelectMapButton : MonoBehaviour
 
 	}
 
-	public void setunlucked ()
+	public void setunlocked ()
 	{
 		is_lock = false;
 		g_arrow.SetActive (false);
 		g_not.SetActive (false);
 	}
 
-	public void setlucked ()
+	public void setlocked ()
 	{
 		is_lock = true;
 		g_arrow.SetActive (false);
