@@ -38,9 +38,9 @@ public class SelectLevelStageItem : MonoBehaviour {
         }
         SelectLevelStage.STATIC_SELECTED_STAGE.SetAndSave(ST_STAGE.id);
         // Gọi đến thằng SelectLevelMaP 
-        SelectLevelMap Item = TW.AddTWByName_s("SelectLevelMap").GetComponent<SelectLevelMap>();
+        SelectLevelMap map = TW.AddTWByName_s("SelectLevelMap").GetComponent<SelectLevelMap>();
         // The stored stage id stays 0-based for OnPLAY, while SelectLevelMap.Init takes it
         // 1-based, hence the +1.
-        Item.Init(ST_STAGE.id + 1);
+        map.Init(ST_STAGE.id + 1);
     }
 }
