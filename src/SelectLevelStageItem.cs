@@ -25,9 +25,9 @@ public class SelectLevelStageItem : MonoBehaviour {
     void Update () {
 	    
 	}
-    private void ActiveStage(bool active = false)
+    private void ActiveStage(bool locked = false)
     {
-        Lock.SetActive(active);
+        Lock.SetActive(locked);
     }
     public void OnClick()
     {
