@@ -89,8 +89,8 @@ public class SelectLevelMapItem : MonoBehaviour
     {
         StarsAttive.SetActive(active);
     }
-    private void LockMision(bool active = false)
+    private void LockMision(bool unlocked = false)
     {
-        Lock.SetActive(!active);
+        Lock.SetActive(!unlocked);
     }
 }
