@@ -19,13 +19,13 @@ public class Avatar : MonoBehaviour
 				Object avatarBoom = Resources.Load (string.Format ("Avatar/{0}", avatarBoomId));
 				
 				if (avatarBoom != null) {
-						GameObject bar = Instantiate (avatarBoom)as GameObject;
-						bar.transform.parent = this.transform;
-						bar.transform.localScale = Vector3.one;
-						bar.transform.localEulerAngles = Vector3.zero;
-						bar.transform.localPosition = Vector3.zero;
+						GameObject avatar = Instantiate (avatarBoom)as GameObject;
+						avatar.transform.parent = this.transform;
+						avatar.transform.localScale = Vector3.one;
+						avatar.transform.localEulerAngles = Vector3.zero;
+						avatar.transform.localPosition = Vector3.zero;
 						// Naming the instance by its id makes it findable by that name.
-						bar.name = avatarBoomId.ToString ();	
+						avatar.name = avatarBoomId.ToString ();	
 				}
 		}
 }
