@@ -66,21 +66,21 @@ public class TWSelectLevel : TWBoard
 	 
 		i_start = page * 20;
 		// The 60 buttons span the previous, current and next pages, so the current page starts at
-		// index 20. For example, page 1 with MISSION 25 gives hi = 25 - 20 + 20 = 25.
-		int hi = UserInfo.MISSION.Get () - i_start + 20;
+		// index 20. For example, page 1 with MISSION 25 gives current = 25 - 20 + 20 = 25.
+		int current = UserInfo.MISSION.Get () - i_start + 20;
 
-		if (hi >= 0 && hi < 60) {
-			BUTTONS [hi].setarrowhere ();
+		if (current >= 0 && current < 60) {
+			BUTTONS [current].setarrowhere ();
 		}
 		// Labels are one-based, so on page 1 index 20 reads 21 for mission 20.
 		int dot = page * 20 - 19;
 
 		for (int i = 0; i < 60; i++) {
 			BUTTONS [i].TEXT.text = "" + (dot + i);
-			if (i == hi)
+			if (i == current)
 				continue;
 			else {
-				if (i < hi) {
+				if (i < current) {
 					BUTTONS [i].setunlocked ();
 				} else {
 					BUTTONS [i].setlocked ();
