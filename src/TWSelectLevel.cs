@@ -73,10 +73,10 @@ public class TWSelectLevel : TWBoard
 			BUTTONS [current].setarrowhere ();
 		}
 		// Labels are one-based, so on page 1 index 20 reads 21 for mission 20.
-		int dot = page * 20 - 19;
+		int first_label = page * 20 - 19;
 
 		for (int i = 0; i < 60; i++) {
-			BUTTONS [i].TEXT.text = "" + (dot + i);
+			BUTTONS [i].TEXT.text = "" + (first_label + i);
 			if (i == current)
 				continue;
 			else {
