@@ -61,19 +61,19 @@ public class TWSelectMap : TWBoard
 		TEXT_CHAPTER.text = "Chapter " + (page + 1);
 
 		i_start = page * 5;
-		// The 15 buttons cover three pages of 5. For example, page 2 with MISSION 12 gives hi = 12
+		// The 15 buttons cover three pages of 5. For example, page 2 with MISSION 12 gives current = 12
 		// - 10 + 5 = 7.
-		int hi = UserInfo.MISSION.Get () - i_start + 5;
+		int current = UserInfo.MISSION.Get () - i_start + 5;
 
-		if (hi >= 0 && hi < 15) {
-			BUTTONS [hi].setarrowhere ();
+		if (current >= 0 && current < 15) {
+			BUTTONS [current].setarrowhere ();
 		}
 
 		for (int i = 0; i < 15; i++) {
-			if (i == hi)
+			if (i == current)
 				continue;
 			else {
-				if (i < hi) {
+				if (i < current) {
 					BUTTONS [i].setunlocked ();
 				} else {
 					BUTTONS [i].setlocked ();
