@@ -48,10 +48,10 @@ public class SelectLevelMap : TWBoard
     private void ItemSelected(SelectLevelMapItem item)
     {
 
-        foreach (SelectLevelMapItem i in _ListItem)
+        foreach (SelectLevelMapItem entry in _ListItem)
         {
 
-            i.OnSelected(i.ID == item.ID);
+            entry.OnSelected(entry.ID == item.ID);
         }
 
     }
