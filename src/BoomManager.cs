@@ -119,7 +119,7 @@ public class BoomManager : MonoBehaviour
 												continue;
 										if (Map.MAP2 [vec.R] [vec.C].IS_LOCK)
 												continue;
-										Map.MAP2 [vec.R] [vec.C].IS_DANGEGOUS = true;
+										Map.MAP2 [vec.R] [vec.C].IS_DANGEROUS = true;
 								}
 						}
 				}

@@ -526,7 +526,7 @@ public class Map : MonoBehaviour
             for (int j = 0; j < COL; j++)
             {
                 a = MAP2[i][j];
-                a.IS_DANGEGOUS = false;
+                a.IS_DANGEROUS = false;
                 a.SHOULD_DATBOM = false;
                 a.SCORE = 0;
             }
@@ -544,7 +544,7 @@ public class Map : MonoBehaviour
                 if (a.IS_LOCK)
                     continue;
 
-                if (a.IS_DANGEGOUS)
+                if (a.IS_DANGEROUS)
                 {
                     a.SCORE = -264;
                 }
@@ -597,12 +597,12 @@ public class Map : MonoBehaviour
                         }
                         else
                         {
-                            if (a.IS_DANGEGOUS)
+                            if (a.IS_DANGEROUS)
                             {
                                 a.SCORE += 1;
                             }
 
-                            if (MAP2[r][c].IS_DANGEGOUS)
+                            if (MAP2[r][c].IS_DANGEROUS)
                             {
                                 count++;
                                 count_but_can_exist = true;

@@ -6,7 +6,7 @@ public class MapItem2
     public int SCORE = 0;
     public bool SHOULD_DATBOM;
     public bool IS_LOCK;
-    public bool IS_DANGEGOUS;
+    public bool IS_DANGEROUS;
     public MapItem2()
 	{}
 }

@@ -157,8 +157,8 @@ public class MissionTests
         Play(0, 1, "wait 1");
         Bomb(2, 2);
         Map.CalcMAP2();
-        Assert.True(Map.MAP2[2][3].IS_DANGEGOUS);
-        Assert.False(Map.MAP2[2][4].IS_DANGEGOUS);
+        Assert.True(Map.MAP2[2][3].IS_DANGEROUS);
+        Assert.False(Map.MAP2[2][4].IS_DANGEROUS);
         Assert.True(Map.MAP2[1][1].IS_LOCK);
         Assert.Equal(-2038, Map.MAP2[2][2].SCORE);
         Assert.Equal(-304, Map.MAP2[2][3].SCORE);
