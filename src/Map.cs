@@ -451,10 +451,10 @@ public class Map : MonoBehaviour
         {
             return;
         }
-        GameItemType itt = MAP[r][c].iItem;
+        GameItemType item = MAP[r][c].iItem;
         MAP[r][c].Exposion();
         MAP[r][c] = null;
-        if (itt == GameItemType.NONE)
+        if (item == GameItemType.NONE)
         {
             ItemManager.I.AddItem(new Vec2(r, c));
         }
