@@ -210,15 +210,15 @@ public class Map : MonoBehaviour
         TextAsset aData = Resources.Load(str) as TextAsset;
         string[] line = aData.text.Split('\n');
         int[][] result = new int[ROW][];
-        int nu = 0;
+        int row = 0;
         for (int i = 0; i < ROW; i++)
         {
-            nu = ROW - 1 - i;
+            row = ROW - 1 - i;
             string[] tmp = line[i].Split('\t');
-            result[nu] = new int[COL];
+            result[row] = new int[COL];
             for (int j = 0; j < COL; j++)
             {
-                result[nu][j] = int.Parse(tmp[j]);
+                result[row][j] = int.Parse(tmp[j]);
             }
         }
         return result;
