@@ -669,7 +669,7 @@ public class Map : MonoBehaviour
             int c = j + BoomManager.D_Y[k];
             if (Is_Inside(r, c) && Is_CossAble(r, c))
             {
-                if (checkCellRecucy(r, c, length, i, j, cell_list))
+                if (checkCellRecursive(r, c, length, i, j, cell_list))
                 {
                     return true;
                 }
@@ -679,7 +679,7 @@ public class Map : MonoBehaviour
         return false;
     }
 
-    static bool checkCellRecucy(int r1, int c1, int length, int r0, int c0, List<int> LIST)
+    static bool checkCellRecursive(int r1, int c1, int length, int r0, int c0, List<int> LIST)
     {
         // At or beyond the blast length counts as safe.
         if (Mathf.Abs(r1 - r0) + Mathf.Abs(c1 - c0) >= length)
@@ -700,7 +700,7 @@ public class Map : MonoBehaviour
             int c2 = c1 + BoomManager.D_Y[i];
             if (Is_Inside(r2, c2) && Is_CossAble(r2, c2) && !LIST.Contains(r2 * COL + c2))
             {
-                if (checkCellRecucy(r2, c2, length, r0, c0, LIST))
+                if (checkCellRecursive(r2, c2, length, r0, c0, LIST))
                 {
                     return true;
                 }
