@@ -92,7 +92,7 @@ public class BoomManager : MonoBehaviour
 				if (boomset != null) {
 						// The Vector4 components go to explode in x, y, w, z order, so w carries
 						// the right arm and z the left.
-						Vector4 arr = Map.CalcLegthOfBomb (pos.R, pos.C, length, boomset);
+						Vector4 arr = Map.CalcLengthOfBomb (pos.R, pos.C, length, boomset);
 						boomset.explode ((int)arr.x, (int)arr.y, (int)arr.w, (int)arr.z);
 				}
 		}

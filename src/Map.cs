@@ -323,7 +323,7 @@ public class Map : MonoBehaviour
     /// ray. Other bombs are reached and set off. A bomb in the same set as the caller does not stop
     /// the ray.
     /// </summary>
-    public static Vector4 CalcLegthOfBomb(int r, int c, int strength, BoomSet bomset)
+    public static Vector4 CalcLengthOfBomb(int r, int c, int strength, BoomSet bomset)
     {
         Vector4 result = Vector4.zero;
         int r0, c0, i;

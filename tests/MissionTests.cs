@@ -140,13 +140,13 @@ public class MissionTests
     {
         Play(0, 1, "wait 1");
         BoomSet a = Bomb(2, 2), b = Bomb(2, 5);
-        Assert.Equal(new Vector4(3, 1, 2, 3), Map.CalcLegthOfBomb(2, 2, 4, a));
+        Assert.Equal(new Vector4(3, 1, 2, 3), Map.CalcLengthOfBomb(2, 2, 4, a));
         Assert.True(Map.MAP[5][2] == null || Map.MAP[5][2].iItem != GameItemType.NONE);
         Assert.True(Map.MAP[1][2] == null || Map.MAP[1][2].iItem != GameItemType.NONE);
         Assert.NotNull(Map.MAP[5][0]);
         Harness.Run("wait 0.1");
         Assert.Same(a, b.MY_PARENT);
-        Assert.Equal(new Vector4(0, 0, 4, 4), Map.CalcLegthOfBomb(2, 5, 4, b));
+        Assert.Equal(new Vector4(0, 0, 4, 4), Map.CalcLengthOfBomb(2, 5, 4, b));
         Assert.Equal("..o..........", Grid(Harness.Run("wait 1", "show"))[6]);
         NoErrors();
     }
