@@ -307,7 +307,7 @@ public class Map : MonoBehaviour
         return false;
     }
 
-    public static void CheckAndCoutNumMAP()
+    public static void CheckAndCountNumMAP()
     {
         int a = 0;
         for (int i = 0; i < ROW; i++)
