@@ -68,10 +68,10 @@ public class BoomSet : MonoBehaviour
 				direct [1] = bottom;
 				direct [2] = right;
 				direct [3] = left;
-				// width spaces the vertical arms and height the horizontal ones, in world units
+				// stepY spaces the vertical arms and stepX the horizontal ones, in world units
 				// per cell.
-				float width = 33.88f;
-				float height = 36.92f;
+				float stepY = 33.88f;
+				float stepX = 36.92f;
 				// Hides the bomb sprite before the flame pieces appear at its position.
 				boom.SetActive (false);
 				Vector3 vt = boom.transform.position;
@@ -88,7 +88,7 @@ public class BoomSet : MonoBehaviour
 				// One loop runs to the longest arm. Shorter arms simply stop adding pieces.
 				for (int i = 1; i <= max; i++) {
 						vt.x = boom.transform.position.x;
-						vt.y = width * i + boom.transform.position.y;
+						vt.y = stepY * i + boom.transform.position.y;
 						if (i < top) {
 								go = Instantiate (bTopMid, vt, Quaternion.identity) as GameObject;
 								go.transform.parent = this.transform;
@@ -99,7 +99,7 @@ public class BoomSet : MonoBehaviour
 								go.transform.localScale = Vector3.one;
 						}
 		
-						vt.y = -width * i + boom.transform.position.y;
+						vt.y = -stepY * i + boom.transform.position.y;
 						if (i < bottom) {
 								go = Instantiate (bBottomMid, vt, Quaternion.identity) as GameObject;
 								go.transform.parent = this.transform;
@@ -111,7 +111,7 @@ public class BoomSet : MonoBehaviour
 						}
 			
 						vt.y = boom.transform.position.y;
-						vt.x = height * i + boom.transform.position.x;
+						vt.x = stepX * i + boom.transform.position.x;
 						if (i < right) {
 								go = Instantiate (bRightMid, vt, Quaternion.identity) as GameObject;
 								go.transform.parent = this.transform;
@@ -122,7 +122,7 @@ public class BoomSet : MonoBehaviour
 								go.transform.localScale = Vector3.one;
 						}
 						
-						vt.x = -height * i + boom.transform.position.x;
+						vt.x = -stepX * i + boom.transform.position.x;
 						if (i < left) {
 								go = Instantiate (bLeftMid, vt, Quaternion.identity) as GameObject;
 								go.transform.parent = this.transform;
