@@ -33,13 +33,13 @@ public class BoomSet : MonoBehaviour
 				TIME_TO_BOOM = 0;
 				IS_DANGEROUS = true;
 				direct = new int[4];
-				StartCoroutine (set_isdangerouse ());
+				StartCoroutine (set_isdangerous ());
 		}
 
 		/// <summary>
 		/// Raises IS_DANGEROUS again one frame after Start.
 		/// </summary>
-		IEnumerator set_isdangerouse ()
+		IEnumerator set_isdangerous ()
 		{
 				yield return new WaitForSeconds (0f);
 				IS_DANGEROUS = true;
