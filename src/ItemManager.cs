@@ -81,13 +81,13 @@ public class ItemManager : MonoBehaviour
         }
     }
 
-    IEnumerator setcanboom(MapItem i)
+    IEnumerator setcanboom(MapItem item)
     {
         yield return new WaitForSeconds(0.4f);
         // The item may have been destroyed during the wait.
-        if (i != null)
+        if (item != null)
         {
-            i.is_can_destroy_byboom = true;
+            item.is_can_destroy_byboom = true;
         }
     }
 }
