@@ -54,8 +54,7 @@ public class ItemManager : MonoBehaviour
         if (UnityEngine.Random.Range(0, 4) == 0)
         {
 			int rand_pick=UnityEngine.Random.Range(0, usingitems.Length);
-			int index =usingitems [rand_pick];
-        	AddItem(pos, index);
+        	AddItem(pos, usingitems [rand_pick]);
         }
     }
 
