@@ -27,9 +27,9 @@ public class GamePlay : MonoBehaviour
             {
                 // Minutes get a single leading zero, so 125 seconds shows as "02:05" and 600
                 // seconds as "010:00".
-                string a = "0" + value / 60;
-                int b = value % 60;
-                GameUI.I.TEXT_TIME.text = a + (b > 9 ? ":" : ":0") + b;
+                string minutes = "0" + value / 60;
+                int seconds = value % 60;
+                GameUI.I.TEXT_TIME.text = minutes + (seconds > 9 ? ":" : ":0") + seconds;
             }
         }
     }
