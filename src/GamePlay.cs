@@ -160,10 +160,10 @@ public class GamePlay : MonoBehaviour
             TW.AddTWByName_s("TWWin").GetComponent<TWWin>().Init(true);
             // Nine missions per stage and missions are 1-based, so stage 1 mission 4 gives index
             // 1*9 + 4 - 1 = 12.
-            int curren_mission_index = SelectLevelStage.STATIC_SELECTED_STAGE.Get() * 9 + SelectLevelStage.STATIC_SELECTED_MISSION.Get() - 1;
+            int current_mission_index = SelectLevelStage.STATIC_SELECTED_STAGE.Get() * 9 + SelectLevelStage.STATIC_SELECTED_MISSION.Get() - 1;
             // Progress only advances when the level just cleared is the furthest one unlocked, so
             // replaying older levels does not skip ahead.
-            if (curren_mission_index == PlayerInfo2.MISSION.Get())
+            if (current_mission_index == PlayerInfo2.MISSION.Get())
             {
                 PlayerInfo2.MISSION.PlusAndSave(1);
             }
