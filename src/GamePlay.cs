@@ -43,7 +43,7 @@ public class GamePlay : MonoBehaviour
     public static float TIME_ADS = -120;
     public static MapItem[][] MAP;
 
-    #region DIERCTION
+    #region DIRECTION
     /// <summary>
     /// Row and column offsets indexed by the direction value cast to int, as Push uses them.
     /// </summary>
