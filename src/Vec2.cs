@@ -50,8 +50,7 @@ public class Vec2 {
     }
 
 	public string Print() {
-		string str = "(" + R + "," + C + ")";
-		return str;
+		return "(" + R + "," + C + ")";
 	}
 
 	public static Vec2 operator+(Vec2 c1, Vec2 c2) {
