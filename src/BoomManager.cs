@@ -92,8 +92,8 @@ public class BoomManager : MonoBehaviour
 				if (boomset != null) {
 						// The Vector4 components go to explode in x, y, w, z order, so w carries
 						// the right arm and z the left.
-						Vector4 arr = Map.CalcLengthOfBomb (pos.R, pos.C, length, boomset);
-						boomset.explode ((int)arr.x, (int)arr.y, (int)arr.w, (int)arr.z);
+						Vector4 reach = Map.CalcLengthOfBomb (pos.R, pos.C, length, boomset);
+						boomset.explode ((int)reach.x, (int)reach.y, (int)reach.w, (int)reach.z);
 				}
 		}
 
