@@ -129,29 +129,29 @@ public class MyPlayer : Entity
         switch (DIRECTION)
         {
             case TDirection.UP:
-                MapItem directionTesst1 = TheItemIStuct(GamePlay.DIRECTION_INT_UP);
-                if (directionTesst1 != null)
+                MapItem blocking_item = FindBlockingItem(GamePlay.DIRECTION_INT_UP);
+                if (blocking_item != null)
                 {
                     return false;
                 }
                 break;
             case TDirection.RIGHT:
-                directionTesst1 = TheItemIStuct(GamePlay.DIRECTION_INT_RIGHT);
-                if (directionTesst1 != null)
+                blocking_item = FindBlockingItem(GamePlay.DIRECTION_INT_RIGHT);
+                if (blocking_item != null)
                 {
                     return false;
                 }
                 break;
             case TDirection.DOWN:
-                directionTesst1 = TheItemIStuct(GamePlay.DIRECTION_INT_DOWN);
-                if (directionTesst1 != null)
+                blocking_item = FindBlockingItem(GamePlay.DIRECTION_INT_DOWN);
+                if (blocking_item != null)
                 {
                     return false;
                 }
                 break;
             case TDirection.LEFT:
-                directionTesst1 = TheItemIStuct(GamePlay.DIRECTION_INT_LEFT);
-                if (directionTesst1 != null)
+                blocking_item = FindBlockingItem(GamePlay.DIRECTION_INT_LEFT);
+                if (blocking_item != null)
                 {
                     return false;
                 }
@@ -175,7 +175,7 @@ public class MyPlayer : Entity
     /// Returns the first overlapping tile with no item among the cells POS plus each offset, or
     /// null. For pushable blocks it also runs the push delay as a side effect.
     /// </summary>
-    private MapItem TheItemIStuct(Vec2[] directions)
+    private MapItem FindBlockingItem(Vec2[] directions)
     {
         for (int i = 0; i < directions.Length; i++)
         {
