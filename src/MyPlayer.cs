@@ -25,7 +25,7 @@ public class MyPlayer : Entity
     private MapItem block_i_want_to_push;
 
     private Vec2 vec2;
-    private Collider2D coli2;
+    private Collider2D range_collider;
     private int r2;
     private int c2;
 
@@ -157,12 +157,12 @@ public class MyPlayer : Entity
                 }
                 break;
         }
-        coli2 = Map.I.RANGES[(int)DIRECTION];
+        range_collider = Map.I.RANGES[(int)DIRECTION];
 
         // z is copied from the player's own collider so a depth gap cannot stop Bounds.Intersects
         // from reporting an overlap on the 2D plane.
         var range_bound = new Bounds(
-            new Vector3(coli2.bounds.center.x, coli2.GetComponent<Collider2D>().bounds.center.y, GetComponent<Collider2D>().bounds.center.z), coli2.bounds.size
+            new Vector3(range_collider.bounds.center.x, range_collider.GetComponent<Collider2D>().bounds.center.y, GetComponent<Collider2D>().bounds.center.z), range_collider.bounds.size
             );
         if (GetComponent<Collider2D>().bounds.Intersects(range_bound))
         {
