@@ -21,7 +21,7 @@ public class MyPlayer : Entity
     /// NEU NGUOI CHOI TIEP TUC HUONG VỀ PHÍA BOOM TRONG 1 THỜI GIAN NAO DO
     /// -> KÉO NGUOI CHOI CUNG BINH THUONG
     /// </summary>
-    private bool can_block_i_want_to_push = false;
+    private bool can_push_block = false;
     private MapItem block_i_want_to_push;
 
     private Vec2 vec2;
@@ -203,7 +203,7 @@ public class MyPlayer : Entity
                                 {
                                     //bat dau thoi gian cho
                                     block_i_want_to_push = Map.MAP[vec.R][vec.C];
-                                    can_block_i_want_to_push = false;
+                                    can_push_block = false;
                                     if (setautopush_func != null)
                                     {
                                         StopCoroutine(setautopush_func);
@@ -215,10 +215,10 @@ public class MyPlayer : Entity
                                 {
                                     // Both fields are cleared before Map.Push so one finished wait
                                     // gives exactly one push.
-                                    if (can_block_i_want_to_push)
+                                    if (can_push_block)
                                     {
                                         block_i_want_to_push = null;
-                                        can_block_i_want_to_push = false;
+                                        can_push_block = false;
                                         Map.Push(POS, DIRECTION);
                                     }
                                 }
@@ -251,7 +251,7 @@ public class MyPlayer : Entity
         //HET THOI GIAN CHO
         if (block_i_want_to_push != null)
         {
-            can_block_i_want_to_push = true;
+            can_push_block = true;
         }
     }
 
