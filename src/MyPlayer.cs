@@ -24,7 +24,7 @@ public class MyPlayer : Entity
     private bool can_push_block = false;
     private MapItem block_i_want_to_push;
 
-    private Vec2 vec2;
+    private Vec2 next_cell;
     private Collider2D range_collider;
     private int r2;
     private int c2;
@@ -71,7 +71,7 @@ public class MyPlayer : Entity
         DIRECTION = dir;
         // Target cell is the neighbour in the facing direction, taken from the current grid POS,
         // not the world position.
-        vec2 = POS + GamePlay.DIRECTION_INT[(int)DIRECTION];
+        next_cell = POS + GamePlay.DIRECTION_INT[(int)DIRECTION];
         if (CheckCanMove())
         {
             MoveToMyDirection();
