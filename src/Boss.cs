@@ -40,7 +40,7 @@ public class Boss : Entity {
 		// picked a new target.
 		if(!CheckMovetoOtherCell_Monster()){
 
-			MoveToTarGet();
+			MoveToTarget();
 
 
 		}
@@ -66,7 +66,7 @@ public class Boss : Entity {
 	
 	List<Vec2> vec2_list = new List<Vec2>();
 	
-	public override void MoveToTarGet(){
+	public override void MoveToTarget(){
 		// Direction values of 4 and above mean idle; the boss only considers planting a bomb then
 		// and does not move.
 		if((int)DIRECTION >= 4){

@@ -419,7 +419,7 @@ public class Entity : MonoBehaviour {
 
 	/// <summary>
 	/// Tries the wanted vertical move, then left, then right; if all are blocked it falls back to
-	/// MoveToTarGet.
+	/// MoveToTarget.
 	/// </summary>
 	public void TryToCalcDirectionUporDown(TDirection dir){
 		
@@ -433,7 +433,7 @@ public class Entity : MonoBehaviour {
 			if(!Try_CalcDiRection_Left()){
 				if(!Try_CalcDiRection_Right()){
 					
-					MoveToTarGet();
+					MoveToTarget();
 				}
 			}
 		}
@@ -450,7 +450,7 @@ public class Entity : MonoBehaviour {
 			if(!Try_CalcDiRection_Top()){
 				if(!Try_CalcDiRection_Down()){
 					
-					MoveToTarGet();
+					MoveToTarget();
 				}
 			}
 		}
@@ -492,7 +492,7 @@ public class Entity : MonoBehaviour {
 	}
 
 
-	public virtual void MoveToTarGet(){
+	public virtual void MoveToTarget(){
 
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[(int)DIRECTION];
 		

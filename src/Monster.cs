@@ -54,7 +54,7 @@ public class Monster : Entity {
 		// The cell check may change TARGET and DIRECTION before this frame's move.
 		CheckMovetoOtherCell_Monster();
 
-		MoveToTarGet();
+		MoveToTarget();
 		
 
 		return;
@@ -247,7 +247,7 @@ public class Monster : Entity {
 
 	
 
-	public override void MoveToTarGet(){
+	public override void MoveToTarget(){
 
 		if(POS.R == TARGET.R && POS.C == TARGET.C){
 			OnMoveToOtherCell(POS);
