@@ -122,7 +122,7 @@ public class Boss : Entity {
 		
 	}
 	
-	public void CalcDiRection(){
+	public void CalcDirection(){
 		if(POS.R == TARGET.R){
 			if(POS.C < TARGET.C){
 				
@@ -238,7 +238,7 @@ public class Boss : Entity {
 			StartCoroutine(trytofindothertarget());
 		}
 		else{
-			CalcDiRection();
+			CalcDirection();
 		}
 	}
 	

@@ -430,8 +430,8 @@ public class Entity : MonoBehaviour {
 		}
 		else{
 			
-			if(!Try_CalcDiRection_Left()){
-				if(!Try_CalcDiRection_Right()){
+			if(!Try_CalcDirection_Left()){
+				if(!Try_CalcDirection_Right()){
 					
 					MoveToTarget();
 				}
@@ -447,8 +447,8 @@ public class Entity : MonoBehaviour {
 			DIRECTION = dir;
 		}
 		else{
-			if(!Try_CalcDiRection_Top()){
-				if(!Try_CalcDiRection_Down()){
+			if(!Try_CalcDirection_Top()){
+				if(!Try_CalcDirection_Down()){
 					
 					MoveToTarget();
 				}
@@ -456,7 +456,7 @@ public class Entity : MonoBehaviour {
 		}
 	}
 
-	protected bool Try_CalcDiRection_Top(){
+	protected bool Try_CalcDirection_Top(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[0];
 		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
 			DIRECTION = TDirection.UP;
@@ -465,7 +465,7 @@ public class Entity : MonoBehaviour {
 		return false;
 	}
 
-	protected bool Try_CalcDiRection_Down(){
+	protected bool Try_CalcDirection_Down(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[2];
 		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
 			DIRECTION = TDirection.DOWN;
@@ -474,7 +474,7 @@ public class Entity : MonoBehaviour {
 		return false;
 	}
 
-	protected bool Try_CalcDiRection_Left(){
+	protected bool Try_CalcDirection_Left(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[3];
 		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
 			DIRECTION = TDirection.LEFT;
@@ -482,7 +482,7 @@ public class Entity : MonoBehaviour {
 		}
 		return false;
 	}
-	protected bool Try_CalcDiRection_Right(){
+	protected bool Try_CalcDirection_Right(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[1];
 		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
 			DIRECTION = TDirection.RIGHT;

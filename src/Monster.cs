@@ -83,7 +83,7 @@ public class Monster : Entity {
 			if(FindMyHero(Mathf.Max(1, ST_MONSTER_AI.find_distance - 1)) == null){
 				TARGET = PATH[PATH_INDEX];
 			}
-			CalcDiRection();
+			CalcDirection();
 		}
 
 		// Depth comes from the cell centre so sprites layer correctly by row.
@@ -135,7 +135,7 @@ public class Monster : Entity {
 		
 		TARGET = PATH[1];
 		
-		CalcDiRection();	
+		CalcDirection();	
 		
 	}
 	
@@ -143,7 +143,7 @@ public class Monster : Entity {
 
 	
 	
-	public void CalcDiRection(){
+	public void CalcDirection(){
 		
 		if(POS.R == TARGET.R){
 			if(POS.C < TARGET.C){
@@ -152,7 +152,7 @@ public class Monster : Entity {
 					
 					// On a path, a blocked step reverses the walking order and picks the
 					// neighbouring waypoint instead.
-					if(!Try_CalcDiRection_Right()){
+					if(!Try_CalcDirection_Right()){
 						IS_REVERT_PATH = !IS_REVERT_PATH;
 						
 						OnMoveToTarget(POS);
@@ -170,7 +170,7 @@ public class Monster : Entity {
 				if(IS_FOLLOW_PATH){
 					
 					
-					if(!Try_CalcDiRection_Left()){
+					if(!Try_CalcDirection_Left()){
 						IS_REVERT_PATH = !IS_REVERT_PATH;
 						OnMoveToTarget(POS);
 					}
@@ -188,7 +188,7 @@ public class Monster : Entity {
 			}
 		}else if(POS.R < TARGET.R){
 			if(IS_FOLLOW_PATH){
-				if(!Try_CalcDiRection_Top()){
+				if(!Try_CalcDirection_Top()){
 					IS_REVERT_PATH = !IS_REVERT_PATH;
 					OnMoveToTarget(POS);
 					
@@ -208,7 +208,7 @@ public class Monster : Entity {
 			
 			if(IS_FOLLOW_PATH){
 				
-				if(!Try_CalcDiRection_Down()){
+				if(!Try_CalcDirection_Down()){
 					IS_REVERT_PATH = !IS_REVERT_PATH;
 					OnMoveToTarget(POS);
 				}
@@ -273,7 +273,7 @@ public class Monster : Entity {
 						
 						chua_tim = true;
 						
-						CalcDiRection();
+						CalcDirection();
 					}
 				}
 			}
@@ -287,7 +287,7 @@ public class Monster : Entity {
 					
 					chua_tim = true;
 					
-					CalcDiRection();
+					CalcDirection();
 				}
 			}
 		}
@@ -344,7 +344,7 @@ public class Monster : Entity {
 	
 
 		
-		CalcDiRection();
+		CalcDirection();
 		
 	}
 }
