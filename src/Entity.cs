@@ -538,7 +538,7 @@ public class Entity : MonoBehaviour {
 
 	public Vector3 velocity;
 
-	public virtual void OnMoveToTarget(Vec2 cell_pos, Vec2 targetnull = null){
+	public virtual void OnMoveToTarget(Vec2 cell_pos, Vec2 target = null){
 
 		Debug.Log("ham ao");
 	}

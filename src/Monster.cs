@@ -299,13 +299,13 @@ public class Monster : Entity {
 	// its two waypoints forever.
 	int turns;
 
-	public override void OnMoveToTarget (Vec2 cell_pos, Vec2 targetnull = null)
+	public override void OnMoveToTarget (Vec2 cell_pos, Vec2 target = null)
 	{
 		if(++turns > 3){
 			return;
 		}
 					
-		if(targetnull == null){
+		if(target == null){
 
 			// A null target always means returning to the path.
 			IS_FOLLOW_PATH = true;
@@ -338,7 +338,7 @@ public class Monster : Entity {
 			
 			IS_FOLLOW_PATH = false;
 			
-			TARGET = targetnull;
+			TARGET = target;
 			
 		}
 	
