@@ -73,7 +73,7 @@ public class Boss : Entity {
 			// Recheck uses BOOM_LENGTH + 1, as the cell-change path does.
 			if(Map.MAP2[POS.R][POS.C].SHOULD_DATBOM && INFO.IsCanSetBoom() && Map.RecheckShouldDatBom(Map.MAP[POS.R][POS.C], Map.MAP2[POS.R][POS.C], POS.R,POS.C, INFO.BOOM_LENGTH + 1)){
 				Boom();
-				FindNewTarGet(POS);
+				FindNewTarget(POS);
 
 			}
 			
@@ -160,9 +160,9 @@ public class Boss : Entity {
 		// already counted in MAP2.
 		if(Map.MAP2[POS.R][POS.C].SHOULD_DATBOM && INFO.IsCanSetBoom() && Map.RecheckShouldDatBom(Map.MAP[POS.R][POS.C], Map.MAP2[POS.R][POS.C], POS.R, POS.C, INFO.BOOM_LENGTH + 1)){
 			Boom();
-			FindNewTarGet(POS);
+			FindNewTarget(POS);
 		}else{
-			FindNewTarGet(POS);
+			FindNewTarget(POS);
 		}
 		
 		// Only depth changes, taken from the row, so sprites in lower rows draw in the right
@@ -171,7 +171,7 @@ public class Boss : Entity {
 	}
 	
 	
-	public void FindNewTarGet(Vec2 cell_pos){
+	public void FindNewTarget(Vec2 cell_pos){
 		
 		vec2_list.Clear();
 		
@@ -247,10 +247,10 @@ public class Boss : Entity {
 
 		if(INFO.IsCanSetBoom() && Map.MAP2[POS.R][POS.C].SHOULD_DATBOM && Map.RecheckShouldDatBom(Map.MAP[POS.R][POS.C], Map.MAP2[POS.R][POS.C], POS.R, POS.C, INFO.BOOM_LENGTH + 1)){
 			Boom();
-			FindNewTarGet(POS);
+			FindNewTarget(POS);
 		}
 		else{
-			FindNewTarGet(POS);	
+			FindNewTarget(POS);	
 		}
 	}
 	
