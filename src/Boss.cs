@@ -270,26 +270,26 @@ public class Boss : Entity {
 			break;
 		case "player":
 			
-			Entity ee = other.GetComponent<Entity>();
+			Entity player = other.GetComponent<Entity>();
 			// Touching a trapped "player" finishes it off, while a trapped "player2" is freed
 			// instead.
-			if(ee.STAGE == EntityStage.DYING){
-				ee.Die();
+			if(player.STAGE == EntityStage.DYING){
+				player.Die();
 			}
 			break;
 		case "player2":
-			Entity ee2 = other.GetComponent<Entity>();
-			if(ee2.STAGE == EntityStage.DYING){
-				ee2.Revise();
+			Entity rival = other.GetComponent<Entity>();
+			if(rival.STAGE == EntityStage.DYING){
+				rival.Revise();
 			}
 			break;
 		case "tile":
 			
-			MapItem map = other.GetComponent<MapItem>();
+			MapItem map_item = other.GetComponent<MapItem>();
 			
-			if(map.iItem != GameItemType.NONE){
+			if(map_item.iItem != GameItemType.NONE){
 				
-				GetItem(map.iItem);
+				GetItem(map_item.iItem);
 				
 				GameObject.Destroy(other.gameObject);
 			}
