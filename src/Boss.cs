@@ -69,7 +69,7 @@ public class Boss : Entity {
 	public override void MoveToTarget(){
 		// Direction values of 4 and above mean idle; the boss only considers planting a bomb then
 		// and does not move.
-		if((int)DIRECTION >= 4){
+		if((int)DIRECTION >= (int)TDirection.IDLE){
 			// Recheck uses BOOM_LENGTH + 1, as the cell-change path does.
 			if(Map.MAP2[POS.R][POS.C].SHOULD_DATBOM && INFO.IsCanSetBoom() && Map.RecheckShouldDatBom(Map.MAP[POS.R][POS.C], Map.MAP2[POS.R][POS.C], POS.R,POS.C, INFO.BOOM_LENGTH + 1)){
 				Boom();
