@@ -109,16 +109,16 @@ public class PlayerManger : MonoBehaviour
         Destroy(player_obj.GetComponent<MyPlayer>());
         MyPlayer.I = TControl.MY_PLAYER;
         player_obj.AddComponent<Boss>();
-        Boss boss4 = player_obj.GetComponent<Boss>();
-        boss4.POS = info.POS;
-        boss4.TARGET = boss4.POS;
+        Boss boss = player_obj.GetComponent<Boss>();
+        boss.POS = info.POS;
+        boss.TARGET = boss.POS;
         player_obj.layer = LayerMask.NameToLayer("player2");
         player_obj.tag = "player2";
 
-        ENEMY_LIST.Add(boss4);
+        ENEMY_LIST.Add(boss);
 
         // The rival gets a random boom index over the whole boom table and 2 NUM_KIM_GAME.
-        boss4.INFO = new PlayerInfo(sthero.id, UnityEngine.Random.Range(0, st_boomTable.I.VALUE.Count), 2);
+        boss.INFO = new PlayerInfo(sthero.id, UnityEngine.Random.Range(0, st_boomTable.I.VALUE.Count), 2);
     }
 
     public static Object GetHeroObject(int index)
