@@ -11,9 +11,9 @@ public class PlayerManger : MonoBehaviour
     /// <summary>
     /// Prefab caches are indexed by id, so an id of 50 or more throws.
     /// </summary>
-    public static UnityEngine.Object[] HERO_PREFAP = new UnityEngine.Object[50];
+    public static UnityEngine.Object[] HERO_PREFAB = new UnityEngine.Object[50];
     public static int STATIC_MY_MAN_INDEX = 0;
-    public static UnityEngine.Object[] MONSTER_PREFAP = new UnityEngine.Object[50];
+    public static UnityEngine.Object[] MONSTER_PREFAB = new UnityEngine.Object[50];
     public static List<Entity> ENEMY_LIST = new List<Entity>();
     #endregion
     public static PlayerManger I;
@@ -123,28 +123,28 @@ public class PlayerManger : MonoBehaviour
 
     public static Object GetHeroObject(int index)
     {
-        if (HERO_PREFAP[index] == null)
+        if (HERO_PREFAB[index] == null)
         {
-            HERO_PREFAP[index] = Resources.Load("Characters/" + index);
+            HERO_PREFAB[index] = Resources.Load("Characters/" + index);
         }
-        if (HERO_PREFAP[index] == null)
+        if (HERO_PREFAB[index] == null)
         {
             Debug.Log("khong tim thay hero: " + "Characters/" + index);
         }
-        return HERO_PREFAP[index];
+        return HERO_PREFAB[index];
     }
     public static Object GetMonsterObject(int index)
     {
-        if (MONSTER_PREFAP[index] == null)
+        if (MONSTER_PREFAB[index] == null)
         {
-            MONSTER_PREFAP[index] = Resources.Load("Monsters/" + index);
+            MONSTER_PREFAB[index] = Resources.Load("Monsters/" + index);
 
         }
-        if (MONSTER_PREFAP[index] == null)
+        if (MONSTER_PREFAB[index] == null)
         {
             Debug.Log("khong tim thay monster: " + "Monsters/" + index);
         }
-        return MONSTER_PREFAP[index];
+        return MONSTER_PREFAB[index];
     }
 
     /// <summary>
