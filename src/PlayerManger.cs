@@ -160,7 +160,7 @@ public class PlayerManger : MonoBehaviour
         int end_character = 0;
         // Starts as a PLAYER info so that an ENEMY line with an unknown kind still has an object
         // to fill.
-        MapEntityInfo info4char = new MapEntityInfo(EntityType.PLAYER);
+        MapEntityInfo entity_info = new MapEntityInfo(EntityType.PLAYER);
         for (int i = 0; i < split_lines.Length; i++)
         {
             string[] split_1 = split_lines[i].Split(new char[] { '\t' });
@@ -172,12 +172,12 @@ public class PlayerManger : MonoBehaviour
                 case "ENEMY":
                     if (split_1[1] == "MONSTER")
                     {
-                        info4char = new MapEntityInfo(EntityType.MONSTER);
-                        info4char.PATH_TEMP = new Dictionary<int, Vec2>();
+                        entity_info = new MapEntityInfo(EntityType.MONSTER);
+                        entity_info.PATH_TEMP = new Dictionary<int, Vec2>();
                     }
                     else if (split_1[1] == "HERO")
                     {
-                        info4char = new MapEntityInfo(EntityType.HERO);
+                        entity_info = new MapEntityInfo(EntityType.HERO);
                     }
                     int level = 0;
                     // Any text other than LEVEL1 or LEVEL2 leaves the level at 0.
@@ -189,14 +189,14 @@ public class PlayerManger : MonoBehaviour
                     {
                         level = 2;
                     }
-                    info4char.LEVEL = level;
-                    if (info4char.TYPE == EntityType.MONSTER)
+                    entity_info.LEVEL = level;
+                    if (entity_info.TYPE == EntityType.MONSTER)
                     {
-                        info4char.ST_MONSTER_AI = st_monster_aiTable.getst_monster_aiByID(info4char.LEVEL);
+                        entity_info.ST_MONSTER_AI = st_monster_aiTable.getst_monster_aiByID(entity_info.LEVEL);
                     }
                     int index = int.Parse(split_1[3].Replace("INDEX", string.Empty));
-                    info4char.INDEX = index;
-                    map_infos.Add(info4char);
+                    entity_info.INDEX = index;
+                    map_infos.Add(entity_info);
                     break;
                 case "MAP":
                     end_character = i + 1;
