@@ -216,18 +216,18 @@ public class PlayerManger : MonoBehaviour
         //row -> //r-> tung dong 1
         //col -> c tung cot
         int[][] map = new int[Map.ROW][];
-        int line_z = 0;
+        int row = 0;
         for (int i = 0; i < Map.ROW; i++)
         {
             // Rows are flipped, so the first grid line in the file becomes the top row, Map.ROW-1.
-            line_z = Map.ROW - 1 - i;
+            row = Map.ROW - 1 - i;
             string[] split_1 = split_lines[i + end_character].Split(new char[] { '\t' });
 
-            map[line_z] = new int[Map.COL];
+            map[row] = new int[Map.COL];
             for (int j = 0; j < Map.COL; j++)
             {
-                map[line_z][j] = int.Parse(split_1[j]);
-                if (map[line_z][j] == 0)
+                map[row][j] = int.Parse(split_1[j]);
+                if (map[row][j] == 0)
                 {
                     //cell ko xac dinh
                     continue;
@@ -236,8 +236,8 @@ public class PlayerManger : MonoBehaviour
                 // Each cell value is the entity index times 10 plus the path step. For example, 23
                 // is step 3 of entity 2, so entity indexes are limited by the tens digit and steps
                 // run 0-9.
-                int value_char = map[line_z][j] / 10;
-                int value_path = map[line_z][j] % 10;
+                int value_char = map[row][j] / 10;
+                int value_path = map[row][j] % 10;
                 if (value_char >= 0)
                 {
                     if (value_char >= map_infos.Count)
@@ -251,16 +251,16 @@ public class PlayerManger : MonoBehaviour
                             case EntityType.MONSTER:
                                 // A step number repeated for the same monster throws, because
                                 // Dictionary.Add rejects duplicate keys.
-                                map_infos[value_char].PATH_TEMP.Add(value_path, new Vec2(line_z, j));
+                                map_infos[value_char].PATH_TEMP.Add(value_path, new Vec2(row, j));
                                 break;
                             case EntityType.HERO:
-                                map_infos[value_char].POS = new Vec2(line_z, j);
+                                map_infos[value_char].POS = new Vec2(row, j);
                                 break;
                             case EntityType.PLAYER:
                                 // Only the value 1, entity 0 step 1, sets the player start.
-                                if (map[line_z][j] == 1)
+                                if (map[row][j] == 1)
                                 {
-                                    map_infos[value_char].POS = new Vec2(line_z, j);
+                                    map_infos[value_char].POS = new Vec2(row, j);
                                 }
                                 break;
                         }
