@@ -194,8 +194,7 @@ public class PlayerManger : MonoBehaviour
                     {
                         entity_info.ST_MONSTER_AI = st_monster_aiTable.getst_monster_aiByID(entity_info.LEVEL);
                     }
-                    int index = int.Parse(split_1[3].Replace("INDEX", string.Empty));
-                    entity_info.INDEX = index;
+                    entity_info.INDEX = int.Parse(split_1[3].Replace("INDEX", string.Empty));
                     map_infos.Add(entity_info);
                     break;
                 case "MAP":
