@@ -163,29 +163,29 @@ public class PlayerManger : MonoBehaviour
         MapEntityInfo entity_info = new MapEntityInfo(EntityType.PLAYER);
         for (int i = 0; i < split_lines.Length; i++)
         {
-            string[] split_1 = split_lines[i].Split(new char[] { '\t' });
-            switch (split_1[0])
+            string[] fields = split_lines[i].Split(new char[] { '\t' });
+            switch (fields[0])
             {
                 case "PLAYER":
                     map_infos.Add(new MapEntityInfo(EntityType.PLAYER));
                     break;
                 case "ENEMY":
-                    if (split_1[1] == "MONSTER")
+                    if (fields[1] == "MONSTER")
                     {
                         entity_info = new MapEntityInfo(EntityType.MONSTER);
                         entity_info.PATH_TEMP = new Dictionary<int, Vec2>();
                     }
-                    else if (split_1[1] == "HERO")
+                    else if (fields[1] == "HERO")
                     {
                         entity_info = new MapEntityInfo(EntityType.HERO);
                     }
                     int level = 0;
                     // Any text other than LEVEL1 or LEVEL2 leaves the level at 0.
-                    if (split_1[2] == "LEVEL1")
+                    if (fields[2] == "LEVEL1")
                     {
                         level = 1;
                     }
-                    else if (split_1[2] == "LEVEL2")
+                    else if (fields[2] == "LEVEL2")
                     {
                         level = 2;
                     }
@@ -194,7 +194,7 @@ public class PlayerManger : MonoBehaviour
                     {
                         entity_info.ST_MONSTER_AI = st_monster_aiTable.getst_monster_aiByID(entity_info.LEVEL);
                     }
-                    entity_info.INDEX = int.Parse(split_1[3].Replace("INDEX", string.Empty));
+                    entity_info.INDEX = int.Parse(fields[3].Replace("INDEX", string.Empty));
                     map_infos.Add(entity_info);
                     break;
                 case "MAP":
@@ -220,12 +220,12 @@ public class PlayerManger : MonoBehaviour
         {
             // Rows are flipped, so the first grid line in the file becomes the top row, Map.ROW-1.
             row = Map.ROW - 1 - i;
-            string[] split_1 = split_lines[i + end_character].Split(new char[] { '\t' });
+            string[] fields = split_lines[i + end_character].Split(new char[] { '\t' });
 
             map[row] = new int[Map.COL];
             for (int j = 0; j < Map.COL; j++)
             {
-                map[row][j] = int.Parse(split_1[j]);
+                map[row][j] = int.Parse(fields[j]);
                 if (map[row][j] == 0)
                 {
                     //cell ko xac dinh
