@@ -87,7 +87,7 @@ public class PlayerInfo
     }
 
 
-    public float GetSPeed(int level)
+    public float GetSpeed(int level)
     {
         // Level 1 gives 0.55, and each further level adds 0.2, so level 3 gives 0.95.
         return speed_base + (level - 1) * speed_d;
