@@ -37,9 +37,9 @@ public class PlayerInfo2 {
 	{
 		if (PlayerInfo2.COIN.Get () >= value) {
 			PlayerInfo2.COIN.PlusAndSave (-value);
-			MoneyUI a = GameObject.FindObjectOfType<MoneyUI>();
-			if(a!=null){
-				a.OnUpdateInfo();
+			MoneyUI money_ui = GameObject.FindObjectOfType<MoneyUI>();
+			if(money_ui!=null){
+				money_ui.OnUpdateInfo();
 			}
 			return true;
 		}
@@ -54,9 +54,9 @@ public class PlayerInfo2 {
 	{
         
         PlayerInfo2.COIN.PlusAndSave (value);
-		MoneyUI a = GameObject.FindObjectOfType<MoneyUI>();
-		if(a!=null){
-			a.OnUpdateInfo();
+		MoneyUI money_ui = GameObject.FindObjectOfType<MoneyUI>();
+		if(money_ui!=null){
+			money_ui.OnUpdateInfo();
 		}
 	}
 
