@@ -40,10 +40,10 @@ public class MapEntityInfo
 
     public void Xuat()
     {
-        string a = string.Empty;
+        string text = string.Empty;
         for (int i = 0; i < PATH.Count; i++)
         {
-            a += PATH[i].Print() + "   ";
+            text += PATH[i].Print() + "   ";
         }
     }
 }
