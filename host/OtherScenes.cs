@@ -13,7 +13,7 @@ public static class OtherScenes
         Engine.RegisterPrefab("Avatar/0", () => Builder.Make<SpriteRenderer>().gameObject);
         foreach (st_effect e in st_effectTable.I.VALUE.Values)
         {
-            string name = e.prefap;
+            string name = e.prefab;
             Engine.RegisterPrefab("Effect/" + name, () => { GameObject g = Builder.Make<SpriteRenderer>().gameObject; g.name = name; return g; });
         }
         Engine.RegisterScene("Shop", () => Board("Shop"));

@@ -45,8 +45,8 @@ public class BoomManager : MonoBehaviour
 		{
 				if (Map.MAP [pos.R] [pos.C] == null) {
 						// getst_boomByID returns null for an unknown BOOM_INDEX, and reading
-						// .prefap would then throw.
-						string boomstr = st_boomTable.getst_boomByID (info.BOOM_INDEX).prefap;
+						// .prefab would then throw.
+						string boomstr = st_boomTable.getst_boomByID (info.BOOM_INDEX).prefab;
 						GameObject boomobj = Instantiate (Resources.Load ("Boom/" + boomstr)) as GameObject;
 						boomobj.transform.parent = this.transform;
 						Vector3 newpos = Map.POS_CENTER [pos.R] [pos.C];

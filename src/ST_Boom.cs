@@ -5,7 +5,7 @@ public class st_boom
 {
 	public int id;
 	public string name;
-	public string prefap;
+	public string prefab;
 	public int shop_id;
 	public st_boom ()
 	{

@@ -46,7 +46,7 @@ public class st_boomTable
 		value = new st_boom ();
 		value.id = 0;
 		value.name = "a";
-		value.prefap = "boom0";
+		value.prefab = "boom0";
 		// shop_id 5 to 11 match the type 1 shop entries, whose id2 runs 0 to 6 back to these ids.
 		value.shop_id = 5;
 		VALUE.Add (0, value);
@@ -54,42 +54,42 @@ public class st_boomTable
 		value = new st_boom ();
 		value.id = 1;
 		value.name = "a";
-		value.prefap = "boom1";
+		value.prefab = "boom1";
 		value.shop_id = 6;
 		VALUE.Add (1, value);
 
 		value = new st_boom ();
 		value.id = 2;
 		value.name = "a";
-		value.prefap = "boom2";
+		value.prefab = "boom2";
 		value.shop_id = 7;
 		VALUE.Add (2, value);
 
 		value = new st_boom ();
 		value.id = 3;
 		value.name = "a";
-		value.prefap = "boom3";
+		value.prefab = "boom3";
 		value.shop_id = 8;
 		VALUE.Add (3, value);
 
 		value = new st_boom ();
 		value.id = 4;
 		value.name = "a";
-		value.prefap = "boom4";
+		value.prefab = "boom4";
 		value.shop_id = 9;
 		VALUE.Add (4, value);
 
 		value = new st_boom ();
 		value.id = 5;
 		value.name = "a";
-		value.prefap = "boom5";
+		value.prefab = "boom5";
 		value.shop_id = 10;
 		VALUE.Add (5, value);
 
 		value = new st_boom ();
 		value.id = 6;
 		value.name = "a";
-		value.prefap = "boom6";
+		value.prefab = "boom6";
 		value.shop_id = 11;
 		VALUE.Add (6, value);
 	}

@@ -5,7 +5,7 @@ public class st_effect
 {
 	public int id;
 	public string name;
-	public string prefap;
+	public string prefab;
 	public int shop_item;
 	public st_effect ()
 	{

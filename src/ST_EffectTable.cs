@@ -38,7 +38,7 @@ public class st_effectTable
 		value = new st_effect ();
 		value.id = 0;
 		value.name = "a";
-		value.prefap = "beffectSet";
+		value.prefab = "beffectSet";
 		// Shop entry 14 is the only type 3 item, and its id2 is 0, this entry's id.
 		value.shop_item = 14;
 		VALUE.Add (0, value);

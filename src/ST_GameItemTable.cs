@@ -33,8 +33,8 @@ public class st_gameitemTable
 	}
 
 	/// <summary>
-	/// Every entry except NONE uses prefap equal to id minus 1. For example, KEY has id 8 and
-	/// prefap 7. Keep that offset when adding entries.
+	/// Every entry except NONE uses prefab equal to id minus 1. For example, KEY has id 8 and
+	/// prefab 7. Keep that offset when adding entries.
 	/// </summary>
 	public void load ()
 	{
@@ -43,99 +43,99 @@ public class st_gameitemTable
 		value.id = 0; 
 		value.name = "NONE";
 		// The -1 sentinel marks the NONE entry, which has no prefab index. Code that indexes with
-		// prefap must skip it.
-		value.prefap = -1;  
+		// prefab must skip it.
+		value.prefab = -1;  
 		value.a = string.Empty;
 		VALUE.Add (0, value);
 
 		value = new st_gameitem (); // OWL
 		value.id = 1; 
 		value.name = "OWL";
-		value.prefap = 0;  
+		value.prefab = 0;  
 		value.a = string.Empty;
 		VALUE.Add (1, value);
 
 		value = new st_gameitem (); // BOOST_RED
 		value.id = 2; 
 		value.name = "BOOST_RED";
-		value.prefap = 1;  
+		value.prefab = 1;  
 		value.a = string.Empty;
 		VALUE.Add (2, value);
 
 		value = new st_gameitem (); // GOLD_BAG
 		value.id = 3; 
 		value.name = "GOLD_BAG";
-		value.prefap = 2;  
+		value.prefab = 2;  
 		value.a = string.Empty;
 		VALUE.Add (3, value);
 
 		value = new st_gameitem (); // MANA
 		value.id = 4; 
 		value.name = "MANA";
-		value.prefap = 3;  
+		value.prefab = 3;  
 		value.a = string.Empty;
 		VALUE.Add (4, value);
 
 		value = new st_gameitem (); // PANDA
 		value.id = 5; 
 		value.name = "PANDA";
-		value.prefap = 4;  
+		value.prefab = 4;  
 		value.a = string.Empty;
 		VALUE.Add (5, value);
 
 		value = new st_gameitem (); // BOOST_BLUE
 		value.id = 6; 
 		value.name = "BOOST_BLUE";
-		value.prefap = 5;  
+		value.prefab = 5;  
 		value.a = string.Empty;
 		VALUE.Add (6, value);
 
 		value = new st_gameitem (); // NEEDLE
 		value.id = 7; 
 		value.name = "NEEDLE";
-		value.prefap = 6;  
+		value.prefab = 6;  
 		value.a = string.Empty;
 		VALUE.Add (7, value);
 
 		value = new st_gameitem (); // KEY
 		value.id = 8; 
 		value.name = "KEY";
-		value.prefap = 7;  
+		value.prefab = 7;  
 		value.a = string.Empty;
 		VALUE.Add (8, value);
 
 		value = new st_gameitem (); // GOLD
 		value.id = 9; 
 		value.name = "GOLD";
-		value.prefap = 8;  
+		value.prefab = 8;  
 		value.a = string.Empty;
 		VALUE.Add (9, value);
 
 		value = new st_gameitem (); // BIRD
 		value.id = 10; 
 		value.name = "BIRD";
-		value.prefap = 9;  
+		value.prefab = 9;  
 		value.a = string.Empty;
 		VALUE.Add (10, value);
 
 		value = new st_gameitem (); // CLOCK
 		value.id = 11; 
 		value.name = "CLOCK";
-		value.prefap = 10;  
+		value.prefab = 10;  
 		value.a = string.Empty;
 		VALUE.Add (11, value);
 
 		value = new st_gameitem (); // GHOST
 		value.id = 12; 
 		value.name = "GHOST";
-		value.prefap = 11;  
+		value.prefab = 11;  
 		value.a = string.Empty;
 		VALUE.Add (12, value);
 
 		value = new st_gameitem (); // BUBBLE
 		value.id = 13; 
 		value.name = "BUBBLE";
-		value.prefap = 12;  
+		value.prefab = 12;  
 		value.a = string.Empty;
 		VALUE.Add (13, value);
 	}

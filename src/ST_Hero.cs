@@ -5,7 +5,7 @@ public class st_hero
 {
 	public int id;
 	public string name;
-	public int prefap;
+	public int prefab;
 	public int num_boom_init;
 	public int num_boom_max;
 	public int boom_length_init;

@@ -33,7 +33,7 @@ public class st_heroTable
 	}
 
 	/// <summary>
-	/// Entries are not added in id order. Liza is keyed 4 and Dva is keyed 3, while prefap follows
+	/// Entries are not added in id order. Liza is keyed 4 and Dva is keyed 3, while prefab follows
 	/// insertion order, 0 to 4. Always look up by key.
 	/// </summary>
 	public void load ()
@@ -42,7 +42,7 @@ public class st_heroTable
 		value = new st_hero (); // Bazzy
 		value.id = 0;
 		value.name = "Bazzy";
-		value.prefap = 0;
+		value.prefab = 0;
 		value.num_boom_init = 1;
 		value.num_boom_max = 7;
 		value.boom_length_init = 1;
@@ -60,7 +60,7 @@ public class st_heroTable
 		value = new st_hero (); // Dazo
 		value.id = 1;
 		value.name = "Dazo";
-		value.prefap = 1;
+		value.prefab = 1;
 		value.num_boom_init = 1;
 		value.num_boom_max = 7;
 		value.boom_length_init = 2;
@@ -75,7 +75,7 @@ public class st_heroTable
 		value = new st_hero (); // Mercy
 		value.id = 2;
 		value.name = "Mercy";
-		value.prefap = 2;
+		value.prefab = 2;
 		value.num_boom_init = 1;
 		value.num_boom_max = 7;
 		value.boom_length_init = 2;
@@ -90,7 +90,7 @@ public class st_heroTable
 		value = new st_hero (); // Liza
 		value.id = 4;
 		value.name = "Liza";
-		value.prefap = 3;
+		value.prefab = 3;
 		value.num_boom_init = 1;
 		value.num_boom_max = 7;
 		value.boom_length_init = 2;
@@ -105,7 +105,7 @@ public class st_heroTable
 		value = new st_hero (); // Dva
 		value.id = 3;
 		value.name = "Dva";
-		value.prefap = 4;
+		value.prefab = 4;
 		value.num_boom_init = 2;
 		value.num_boom_max = 7;
 		value.boom_length_init = 1;
