@@ -425,7 +425,7 @@ public class Entity : MonoBehaviour {
 		
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[(int)dir];
 		
-		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
+		if(Map.Is_Inside(vec) && Map.Is_CrossAble(vec)){
 			DIRECTION = dir;
 		}
 		else{
@@ -443,7 +443,7 @@ public class Entity : MonoBehaviour {
 		
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[(int)dir];
 		
-		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
+		if(Map.Is_Inside(vec) && Map.Is_CrossAble(vec)){
 			DIRECTION = dir;
 		}
 		else{
@@ -458,7 +458,7 @@ public class Entity : MonoBehaviour {
 
 	protected bool Try_CalcDirection_Top(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[0];
-		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
+		if(Map.Is_Inside(vec) && Map.Is_CrossAble(vec)){
 			DIRECTION = TDirection.UP;
 			return true;
 		}
@@ -467,7 +467,7 @@ public class Entity : MonoBehaviour {
 
 	protected bool Try_CalcDirection_Down(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[2];
-		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
+		if(Map.Is_Inside(vec) && Map.Is_CrossAble(vec)){
 			DIRECTION = TDirection.DOWN;
 			return true;
 		}
@@ -476,7 +476,7 @@ public class Entity : MonoBehaviour {
 
 	protected bool Try_CalcDirection_Left(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[3];
-		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
+		if(Map.Is_Inside(vec) && Map.Is_CrossAble(vec)){
 			DIRECTION = TDirection.LEFT;
 			return true;
 		}
@@ -484,7 +484,7 @@ public class Entity : MonoBehaviour {
 	}
 	protected bool Try_CalcDirection_Right(){
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[1];
-		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
+		if(Map.Is_Inside(vec) && Map.Is_CrossAble(vec)){
 			DIRECTION = TDirection.RIGHT;
 			return true;
 		}
@@ -496,7 +496,7 @@ public class Entity : MonoBehaviour {
 
 		Vec2 vec = POS + GamePlay.DIRECTION_INT[(int)DIRECTION];
 		
-		if(Map.Is_Inside(vec) && Map.Is_CossAble(vec)){
+		if(Map.Is_Inside(vec) && Map.Is_CrossAble(vec)){
 		
 			MoveToMyDirection();
 

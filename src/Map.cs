@@ -290,7 +290,7 @@ public class Map : MonoBehaviour
     /// <summary>
     /// A cell can be walked through when it is empty or when it holds a pickup item.
     /// </summary>
-    public static bool Is_CossAble(int r, int c)
+    public static bool Is_CrossAble(int r, int c)
     {
         if (MAP[r][c] == null)
             return true;
@@ -298,7 +298,7 @@ public class Map : MonoBehaviour
             return true;
         return false;
     }
-    public static bool Is_CossAble(Vec2 v)
+    public static bool Is_CrossAble(Vec2 v)
     {
         if (MAP[v.R][v.C] == null)
             return true;
@@ -667,7 +667,7 @@ public class Map : MonoBehaviour
         {
             int r = i + BoomManager.D_X[k];
             int c = j + BoomManager.D_Y[k];
-            if (Is_Inside(r, c) && Is_CossAble(r, c))
+            if (Is_Inside(r, c) && Is_CrossAble(r, c))
             {
                 if (checkCellRecursive(r, c, length, i, j, cell_list))
                 {
@@ -698,7 +698,7 @@ public class Map : MonoBehaviour
         {
             int r2 = r1 + BoomManager.D_X[i];
             int c2 = c1 + BoomManager.D_Y[i];
-            if (Is_Inside(r2, c2) && Is_CossAble(r2, c2) && !LIST.Contains(r2 * COL + c2))
+            if (Is_Inside(r2, c2) && Is_CrossAble(r2, c2) && !LIST.Contains(r2 * COL + c2))
             {
                 if (checkCellRecursive(r2, c2, length, r0, c0, LIST))
                 {
