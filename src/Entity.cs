@@ -570,9 +570,9 @@ public class Entity : MonoBehaviour {
 			
 			Debug.Log("is_mine");
 			
-			if(Inventory.GetNumberItem(0) > 0){
+			if(Inventory.GetNumberItem((int)ItemStaticID.KIM) > 0){
 				
-				Inventory.UseItem(0);
+				Inventory.UseItem((int)ItemStaticID.KIM);
 				Revise();
 				
 				GameUI.I.UpdateKim();

@@ -42,7 +42,7 @@ public class GameUI : MonoBehaviour
         }
         else
         {
-            TEXT_NIDDLE.text = "x" + Inventory.GetNumberItem(0).ToString() + " (bag)";
+            TEXT_NIDDLE.text = "x" + Inventory.GetNumberItem((int)ItemStaticID.KIM).ToString() + " (bag)";
         }
     }
 }
