@@ -23,7 +23,7 @@ public class MainMenu : MonoBehaviour {
     }
     public void OnClickLeaderBoard()
     {
-        TW.I.AddLeaderBoad(2);
+        TW.I.AddLeaderBoard(2);
 
     }
     public void OnClickRate()

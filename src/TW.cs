@@ -52,7 +52,7 @@ public class TW : MonoBehaviour {
 		AddTWByName_s ("TWNoMoney");
 	}
 
-	public void AddLeaderBoad (int n) {
+	public void AddLeaderBoard (int n) {
 		Social.ShowLeaderboardUI ();
 	}
 }

@@ -71,7 +71,7 @@ public class TWWin : TWBoard {
 	}
 	public void OnClickRank()
 	{
-		TW.I.AddLeaderBoad(2);
+		TW.I.AddLeaderBoard(2);
 	}
 
 	public void OnClickFreeCoin()

@@ -5,7 +5,7 @@ public class TW_Test : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Test script that opens a leaderboard with 3 once on start.
-		TW.I.AddLeaderBoad(3);
+		TW.I.AddLeaderBoard(3);
 	}
 	
 	// Update is called once per frame
